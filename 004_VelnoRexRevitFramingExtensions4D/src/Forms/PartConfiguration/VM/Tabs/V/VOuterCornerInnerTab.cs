@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+using VelnoRex.Wpf.Extensions.Base;
+using VelnoRex.Wpf.Extensions.EventsHandlers.WeakAction;
+using ConfiguratorBase.VM.Helpers;
+using VelnoRex.Common.Extensions;
+
+namespace VelnoRex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.V {
+/// <summary>
+/// V outer-corner inner tab; it uses the LConnectionTree_Tab1 name under the V folder.
+/// </summary>
+public class VOuterCornerInnerTab : MouseMoveChangeImageTabBase {
+public bool IsModification { get; set; }
+
+public VOuterCornerInnerTab() {
+TAG = "PartConnectionSettingsWithSecondaryTab";
+DisplayName = Ac.Mui.Localization.GetString("globalCaptionOuterInnerSheating");
+BaseImagePath = @"pack://application:,,,/VelnoRex.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images\Tabs\V\Outer-Corner-Inner-Sheating\";
+BaseImageName = "LConnectionTree_Tab1";
+// Must follow the image fields, since the default paths are built from them.
+SetDefaultImages();
+}
+}
+}

@@ -1,0 +1,51 @@
+using Autodesk.Revit.DB;
+
+using Ac.MUi.ApplicationExecutes;
+
+
+using VelnoRex.ElementExtentions;
+using VelnoRex.Geometry;
+using VelnoRex.Revit.SmartDimensions.ControlClasses;
+using VelnoRex.Revit.UnitUtilities.Extensions;
+using VelnoRex.Revit.UnitUtilities.Units;
+
+
+using static VelnoRex.ElementExtentions.ColumnExtention;
+using static VelnoRex.ElementExtentions.DimensionExtentions;
+using static VelnoRex.ElementExtentions.DuctElementExtentions;
+using static VelnoRex.ElementExtentions.DuctFittingExtentions;
+using static VelnoRex.ElementExtentions.FamilyReferenceExtentions;
+using static VelnoRex.ElementExtentions.ModelCurveExention;
+using static VelnoRex.ElementExtentions.PipeElementExtentions;
+using static VelnoRex.Geometry.CurveExtensions;
+using static VelnoRex.Geometry.Lines;
+using static VelnoRex.Revit.SmartDimensions.Utils.Extensions;
+using static VelnoRex.Revit.SmartDimensions.WallAment.AyLineTreatment;
+using static VelnoRex.Revit.SmartDimensions.WallAment.WallCategory;
+using static VelnoRex.Revit.SmartDimensions.AyPlaneCount;
+using static VelnoRex.Revit.UnitUtilities.Units.Unit;
+
+
+#pragma warning disable CS8602
+
+namespace VelnoRex.Revit.SmartDimensions.Forms;
+
+public partial class FormCategoryShowDataForm : System.Windows.Forms.Form
+{
+    /// <summary>
+    /// Wraps the search for the ends of one wall, or the outer faces of the walls joined to it,
+    /// along the dimension line. Its parameter order differs from the called method, so the
+    /// arguments are reordered below.
+    /// </summary>
+    private void TryDoSomething(Wall theOneWall, 
+        List<Wall> joinedWalls, DimensionedElement dimTheOneWall, XYZ oneStart, 
+        List<DimensionedElement> dimensionElements, Line myLine, XYZ oneEnd, 
+                List<Wall> masterWalls)
+    {
+        // The list goes by ref to a local copy of the reference, so items added to it reach the
+        // caller, but a list newly assigned inside the callee does not.
+        GetWallEndsOrConnectingWallsOuterFaces(theOneWall, 
+            joinedWalls, dimTheOneWall, ref dimensionElements, myLine, oneStart,
+            oneEnd, masterWalls);
+    }
+}
