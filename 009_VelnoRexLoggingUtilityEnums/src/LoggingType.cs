@@ -1,4 +1,3 @@
-using VelnoRex.Utilities.EnumUtility;
 using System.ComponentModel;
 
 namespace VelnoRex.LoggingUtility.Enums;

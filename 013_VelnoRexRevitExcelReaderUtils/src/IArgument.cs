@@ -1,0 +1,5 @@
+namespace VelnoRex.Revit.ExcelReader.Utils {
+	interface IArgument<T> {
+		T Value { get; }
+	}
+}
