@@ -14,9 +14,9 @@ namespace VelnoRex.Geometry
         {
             try
             {
-                // Hash joins both end points' text in order, so a reversed line may hash
-                // differently even if AreLinesEqual treats it as equal.
-                return (CurveUtils.GetEndPoint(obj, 0).ToString() + CurveUtils.GetEndPoint(obj, 1).ToString()).GetHashCode();
+                // Hash combines both end points' text regardless of order, so a reversed line,
+                // which AreLinesEqual treats as equal, hashes alike.
+                return CurveUtils.GetEndPoint(obj, 0).ToString().GetHashCode() ^ CurveUtils.GetEndPoint(obj, 1).ToString().GetHashCode();
             }
             catch { }
             // Falls back to the line's own hash when reading end points throws.
