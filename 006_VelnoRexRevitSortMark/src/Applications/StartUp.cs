@@ -3,6 +3,7 @@ using Ac.Mui.Utils;
 using VelnoRex.Revit.Extentions.Common.Controls.SortGrids;
 using VelnoRex.Revit.SortMark.Menu;
 using VelnoRex.Revit.SortMark.Properties;
+using VelnoRex.Revit.Documentation;
 using VelnoRex.Utilities.AppDomainUtils;
 
 using Autodesk.Revit.Attributes;

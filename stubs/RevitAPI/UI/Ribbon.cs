@@ -77,7 +77,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string ToolTip { get; set; }
         public string LongDescription { get; set; }
-        public System.Windows.Media.ImageSource ToolTipImage { get; set; }
         internal abstract RibbonItem Create();
     }
 
@@ -85,8 +84,6 @@ namespace Autodesk.Revit.UI
     {
         protected ButtonData(string name, string text) : base(name) { Text = text; }
         public string Text { get; set; }
-        public System.Windows.Media.ImageSource Image { get; set; }
-        public System.Windows.Media.ImageSource LargeImage { get; set; }
         internal override RibbonItem Create() => null;
     }
 
@@ -115,7 +112,5 @@ namespace Autodesk.Revit.UI
         }
         public string AssemblyName { get; }
         public string ClassName { get; }
-        public System.Windows.Media.ImageSource Image { get; set; }
-        public System.Windows.Media.ImageSource LargeImage { get; set; }
     }
 }

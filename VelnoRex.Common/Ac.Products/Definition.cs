@@ -1,0 +1,12 @@
+namespace Ac.Products
+{
+    public class Definition
+    {
+        public Definition(string id)
+        {
+            Id = id;
+        }
+
+        public string Id { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ac.Products
+{
+    public class InstalledComponent
+    {
+        public InstalledComponent(string id)
+        {
+            Id = id;
+        }
+
+        public string Id { get; }
+    }
+}
