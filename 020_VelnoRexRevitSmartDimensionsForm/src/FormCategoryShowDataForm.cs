@@ -1,29 +1,9 @@
+using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
-using Ac.MUi.ApplicationExecutes;
-
-
-using VelnoRex.ElementExtentions;
-using VelnoRex.Geometry;
 using VelnoRex.Revit.SmartDimensions.ControlClasses;
-using VelnoRex.Revit.UnitUtilities.Extensions;
-using VelnoRex.Revit.UnitUtilities.Units;
 
-
-using static VelnoRex.ElementExtentions.ColumnExtention;
-using static VelnoRex.ElementExtentions.DimensionExtentions;
-using static VelnoRex.ElementExtentions.DuctElementExtentions;
-using static VelnoRex.ElementExtentions.DuctFittingExtentions;
-using static VelnoRex.ElementExtentions.FamilyReferenceExtentions;
-using static VelnoRex.ElementExtentions.ModelCurveExention;
-using static VelnoRex.ElementExtentions.PipeElementExtentions;
-using static VelnoRex.Geometry.CurveExtensions;
-using static VelnoRex.Geometry.Lines;
-using static VelnoRex.Revit.SmartDimensions.Utils.Extensions;
-using static VelnoRex.Revit.SmartDimensions.WallAment.AyLineTreatment;
 using static VelnoRex.Revit.SmartDimensions.WallAment.WallCategory;
-using static VelnoRex.Revit.SmartDimensions.AyPlaneCount;
-using static VelnoRex.Revit.UnitUtilities.Units.Unit;
 
 
 #pragma warning disable CS8602

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using VelnoRex.Common.UI.Base;
-using VelnoRex.Common.UI.Services;
 using VelnoRex.Common.UI.ViewInitialization;
 using VelnoRex.Common.UI.ViewInitialization.ViewInitiliazers;
 using VelnoRex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Base;
