@@ -5,6 +5,7 @@ using System.Reflection;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using VelnoRex.Revit.Documentation.UI.ViewModels;
 
 namespace RevitHost;
 
@@ -27,6 +28,7 @@ public static class Program
         var addIns = new IExternalApplication[]
         {
             new VelnoRex.Revit.SortMark.Applications.StartUp(),
+            new VelnoRex.Revit.Documentation.DocumentationApp(),
         };
         foreach (var addIn in addIns)
         {
@@ -38,6 +40,7 @@ public static class Program
         var uiApp = new UIApplication(new Application()) { ActiveAddInId = controlled.ActiveAddInId };
         var document = uiApp.OpenAndActivateDocument(args[0]).Document;
         Console.WriteLine($"Opened {document.PathName}");
+        using var menu = new DocumentationMenuViewModel(uiApp);
 
         foreach (var name in args.Skip(1))
         {
@@ -46,6 +49,10 @@ public static class Program
             if (button != null)
             {
                 Console.WriteLine($"Result: {Press(button, uiApp)}");
+            }
+            else if (menu.Invoke(name))
+            {
+                Console.WriteLine("Documentation menu entry run.");
             }
             else
             {

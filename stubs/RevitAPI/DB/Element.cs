@@ -114,7 +114,7 @@ namespace Autodesk.Revit.DB
         protected internal virtual void ReadXml(XElement x)
         {
             _name = (string)x.Attribute("name") ?? "";
-            Category = Category.Of((string)x.Attribute("category"));
+            Category = Category.Of((string)x.Attribute("category")) ?? Category;
             TypeId = ModelXml.Id(x, "type");
             OwnerViewId = ModelXml.Id(x, "ownerView");
             LevelId = ModelXml.Id(x, "level");
