@@ -1,0 +1,49 @@
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+
+using Ac.Mui;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using QRCoder;
+
+using VelnoRex.Common.Commands;
+using VelnoRex.Revit.SortMark.Settings;
+
+namespace VelnoRex.Revit.SortMark.Commands;
+
+/// <summary>
+/// Saves a QR code of each selected element's mark as a PNG named after the mark, in the settings' images folder.
+/// </summary>
+public class cQrBarcodeGenerator : ExternalCommandBase
+{
+    protected override Result Run(UIApplication uiApp, Document doc)
+    {
+        var settings = SortMarkSettings.Load();
+        if (string.IsNullOrEmpty(settings.ImagesFolder))
+        {
+            TaskDialog.Show(GetType().Name, Localization.GetString("messageNoImagesFolder", "Choose the images folder first."));
+            return Result.Failed;
+        }
+
+        Directory.CreateDirectory(settings.ImagesFolder);
+        var marks = new FilteredElementCollector(doc, uiApp.ActiveUIDocument.Selection.GetElementIds())
+            .Select(e => e.LookupParameter(settings.MarkParameter)?.AsString())
+            .Where(m => !string.IsNullOrEmpty(m));
+        using (var generator = new QRCodeGenerator())
+        {
+            foreach (var mark in marks)
+            {
+                var fileName = string.Concat(mark.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + ".png";
+                using (var data = generator.CreateQrCode(mark, QRCodeGenerator.ECCLevel.Q))
+                using (var code = new QRCode(data))
+                using (var image = code.GetGraphic(10))
+                {
+                    image.Save(Path.Combine(settings.ImagesFolder, fileName), ImageFormat.Png);
+                }
+            }
+        }
+
+        return Result.Succeeded;
+    }
+}
