@@ -152,12 +152,15 @@ public class SortMarkCommandsTests
         var m = Model(Inst(10, "Doors", "point='1,2,3' sel='1'", "Mark=x", "Swing Direction", "Elevation"));
         m.Doc.QueuedPicks.Enqueue(new ElementId(10));
         var before = m.Doc.ToXml().ToString();
-        var commands = typeof(cSortGrids).Assembly.GetTypes().Where(t => t.Namespace == typeof(cSortGrids).Namespace && typeof(ExternalCommandBase).IsAssignableFrom(t)).ToList();
-        Assert.Equal(11, commands.Count);
-        foreach (var type in commands)
+        var ribbon = new UIControlledApplication();
+        VelnoRex.Revit.SortMark.Menu.CreateMenu.Create(ribbon);
+        var buttons = ribbon.Panels.Single(p => p.Name == "SortMark").GetItems().OfType<PushButton>().ToList();
+        Assert.Equal(11, buttons.Count);
+        foreach (var button in buttons)
         {
             var message = "";
-            Assert.Equal(Result.Failed, ((IExternalCommand)Activator.CreateInstance(type)).Execute(new ExternalCommandData(m.UiApp), ref message, new ElementSet()));
+            var command = (IExternalCommand)typeof(cSortGrids).Assembly.CreateInstance(button.ClassName);
+            Assert.Equal(Result.Failed, command.Execute(new ExternalCommandData(m.UiApp), ref message, new ElementSet()));
         }
 
         Assert.Equal(before, m.Doc.ToXml().ToString());
