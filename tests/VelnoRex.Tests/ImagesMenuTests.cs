@@ -3,8 +3,8 @@ using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using VelnoRex.Revit.Documentation.Menu.cImagesConfigurationFilesLocation;
+using VelnoRex.Revit.Documentation.UI.ViewModels;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.SmartAssemblies.Commands.Rebar;
 using VelnoRex.Revit.SmartAssemblies.Settings;
 using VelnoRex.Revit.SmartAssemblies.ViewModels;
 using VelnoRex.Revit.SortMark.Settings;
@@ -32,21 +32,11 @@ public class ImagesMenuTests
     {
         var m = TestModel.FromXml(Model);
         m.UiDoc.Selection.SetElementIds(selection.Select(i => new ElementId(i)).ToList());
-        switch (header)
-        {
-            case "Create Rebar Images":
-                new cGenerateProjectRebarImages().Start(m.UiApp, () => Injector.SetSmartAssembliesToolSettingsPath());
-                break;
-            case "Rebar Images For Selected":
-                new cGenerateSelectedRebarImage().Start(m.UiApp, () => Injector.SetSmartAssembliesToolSettingsPath());
-                break;
-            case "Rebar Images By Host":
-                new cGenerateHostRebarImages().Start(m.UiApp, () => Injector.SetSmartAssembliesToolSettingsPath());
-                break;
-        }
-
+        MenuHelper.Run(new ImagesViewModel(Injector), header, m.UiApp);
         return m;
     }
+
+    private static string[] Files(string folder) => Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f).ToArray();
 
     private static string Image(TestModel m, long id) => TestModel.Param(m.Doc.GetElement(new ElementId(id)), "Image") ?? "";
 
@@ -62,7 +52,7 @@ public class ImagesMenuTests
 
         var m = Run(header, selection);
 
-        Assert.Equal(new[] { image2, image3 }.Where(f => f != "").OrderBy(f => f), Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+        Assert.Equal(new[] { image2, image3 }.Where(f => f != "").OrderBy(f => f), Files(folder));
         Assert.Equal(new[] { image2, image3, "" }, new[] { Image(m, 2), Image(m, 3), Image(m, 4) });
     }
 
@@ -84,15 +74,31 @@ public class ImagesMenuTests
     }
 
     [Fact]
-    public void Save_location_writes_the_folder_to_the_rebar_and_the_sortmark_settings()
+    public void Rebar_entries_read_the_smartassemblies_settings_and_qr_the_sortmark_settings()
     {
         using var scope = new SettingsScope(null);
-
-        ConfigureImagesPaths.Save("/tmp/images");
-
+        string rebarFolder = TestModel.TempFolder(), qrFolder = TestModel.TempFolder();
         Injector.SetSmartAssembliesToolSettingsPath();
-        Assert.Equal("/tmp/images", RebarImageSettings.Load().ImagesFolder);
+        new RebarImageSettings { ImagesFolder = rebarFolder }.Save();
         Injector.SetSortMarkToolSettingsPath();
-        Assert.Equal("/tmp/images", SortMarkSettings.Load().ImagesFolder);
+        new SortMarkSettings { ImagesFolder = qrFolder }.Save();
+
+        Run("Create Rebar Images");
+        Run("QR Barcode Generator", 9, 2);
+
+        Assert.Equal(new[] { "3.png", "R1.png" }, Files(rebarFolder));
+        Assert.Equal(new[] { "B9.png", "R1.png" }, Files(qrFolder));
+    }
+
+    [Fact]
+    public void Save_location_points_the_qr_entry_at_the_folder_too()
+    {
+        using var scope = new SettingsScope(null);
+        var folder = TestModel.TempFolder();
+
+        ConfigureImagesPaths.Save(folder);
+        Run("QR Barcode Generator", 9);
+
+        Assert.Equal(new[] { "B9.png" }, Files(folder));
     }
 }

@@ -152,7 +152,10 @@ public class SortMarkCommandsTests
         var m = Model(Inst(10, "Doors", "point='1,2,3' sel='1'", "Mark=x", "Swing Direction", "Elevation"));
         m.Doc.QueuedPicks.Enqueue(new ElementId(10));
         var before = m.Doc.ToXml().ToString();
-        var commands = typeof(cSortGrids).Assembly.GetTypes().Where(t => t.Namespace == typeof(cSortGrids).Namespace && typeof(ExternalCommandBase).IsAssignableFrom(t)).ToList();
+        // The assembly's WPF windows do not load under Mono; the commands do.
+        Type[] types;
+        try { types = typeof(cSortGrids).Assembly.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+        var commands = types.Where(t => t != null && t.Namespace == typeof(cSortGrids).Namespace && typeof(ExternalCommandBase).IsAssignableFrom(t)).ToList();
         Assert.Equal(11, commands.Count);
         foreach (var type in commands)
         {

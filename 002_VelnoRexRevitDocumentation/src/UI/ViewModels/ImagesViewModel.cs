@@ -3,7 +3,6 @@ using VelnoRex.Revit.Documentation.Commands;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.Documentation.Menu.cImagesConfigurationFilesLocation;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
 using VelnoRex.Revit.SmartAssemblies.Commands.Rebar;
 using VelnoRex.Revit.SortMark.Commands;
 using VelnoRex.Wpf.Controls.CustomControls.ToolTips;

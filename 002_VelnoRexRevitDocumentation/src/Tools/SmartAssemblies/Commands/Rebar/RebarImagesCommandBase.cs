@@ -64,17 +64,24 @@ public abstract class RebarImagesCommandBase : ExternalCommandBase
     }
 
     /// <summary>
-    /// Draws the curves in their own plane (x along the first segment), scaled alike in both directions to fill the
-    /// image less a margin.
+    /// Draws the curves in their own plane, up as near the model's up as the plane allows (a straight bar lies along
+    /// the image), scaled alike in both directions to fill the image less a margin.
     /// </summary>
     private static void Draw(IList<Curve> curves, int size, float lineWidth, string path)
     {
         var polylines = curves.Select(c => c.Tessellate()).ToList();
         var points = polylines.SelectMany(p => p).ToList();
         var origin = points[0];
-        var xAxis = (points.FirstOrDefault(p => !p.IsAlmostEqualTo(origin)) ?? origin + XYZ.BasisX).Subtract(origin).Normalize();
-        var normal = points.Select(p => xAxis.CrossProduct(p - origin)).FirstOrDefault(n => n.GetLength() > 1e-6) ?? XYZ.Zero;
-        var yAxis = normal.CrossProduct(xAxis).Normalize();
+        var along = (points.FirstOrDefault(p => !p.IsAlmostEqualTo(origin)) ?? origin + XYZ.BasisX) - origin;
+        var normal = points.Select(p => along.CrossProduct(p - origin)).FirstOrDefault(n => n.GetLength() > 1e-9)?.Normalize();
+        XYZ xAxis = along.Normalize(), yAxis = XYZ.Zero;
+        if (normal != null)
+        {
+            var up = XYZ.BasisZ - normal * normal.Z;
+            yAxis = (up.GetLength() > 1e-6 ? up : XYZ.BasisY - normal * normal.Y).Normalize();
+            xAxis = yAxis.CrossProduct(normal);
+        }
+
         var flat = polylines.Select(l => l.Select(p => new PointF((float)(p - origin).DotProduct(xAxis), (float)(p - origin).DotProduct(yAxis))).ToArray()).ToList();
 
         var all = flat.SelectMany(p => p).ToList();
