@@ -212,5 +212,6 @@ namespace Autodesk.Revit.DB
             document.AddElement(new TextNote { OwnerViewId = viewId, Coord = position, Text = text, TypeId = typeId, Category = Category.Of(BuiltInCategory.OST_TextNotes) });
         protected internal override void ReadXml(XElement x) { base.ReadXml(x); Text = (string)x.Attribute("text") ?? ""; Coord = ModelXml.Xyz(x, "coord", XYZ.Zero); }
         protected internal override void WriteXml(XElement x) { base.WriteXml(x); x.SetAttributeValue("text", Text); x.SetAttributeValue("coord", ModelXml.Format(Coord)); }
+        public override string ToString() => $"{base.ToString()} \"{Text}\"";
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows;
 using Autodesk.Revit.UI;
 using Ac.Mui;
 using VelnoRex.Revit.Documentation.Core;
@@ -8,7 +7,6 @@ using VelnoRex.Revit.DynamicLegend.Commands;
 using VelnoRex.Revit.Excel2R.Commands;
 using VelnoRex.Revit.Excel2R.WinTooltip;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
 using VelnoRex.Wpf.Controls.CustomControls.ToolTips;
 
 namespace VelnoRex.Revit.Documentation.UI.ViewModels
