@@ -21,6 +21,7 @@ public class DocumentationMenuViewModel : IDisposable
         Menus = new List<IMovableMenuViewMainVM>
         {
             new ImagesViewModel(injector),
+            new LegendsAndDataViewModel(uiApp, injector),
         };
     }
 
