@@ -97,6 +97,12 @@ public static class Program
                 LocationCurve lc => $" from {lc.Curve.GetEndPoint(0)} to {lc.Curve.GetEndPoint(1)}",
                 _ => "",
             };
+            var crop = (e as View)?.CropBox;
+            if (crop != null)
+            {
+                location += $" crop {crop} at {crop.Transform.Origin} looking {crop.Transform.BasisZ.Negate()}";
+            }
+
             Console.WriteLine($"  {e}{(e.Category == null ? "" : " [" + e.Category.Name + "]")}{location} {string.Join(", ", parameters)}");
         }
     }

@@ -4,8 +4,6 @@ using Autodesk.Revit.UI;
 using VelnoRex.Revit.Documentation.Commands;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
-using VelnoRex.Revit.SmartViews.Starts;
 using VelnoRex.Revit.SmartViews.Commands;
 using VelnoRex.Wpf.Controls.CustomControls.ToolTips;
 using Ac.Mui;
