@@ -22,6 +22,7 @@ public class DocumentationMenuViewModel : IDisposable
         {
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
+            new ViewsViewModel(injector),
         };
     }
 
