@@ -20,9 +20,9 @@ public class DocumentationMenuViewModel : IDisposable
         var openAsyncView = new OpenAsyncCollapsableSubView();
         Menus = new List<IMovableMenuViewMainVM>
         {
+            new ViewsViewModel(injector),
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
-            new ViewsViewModel(injector),
         };
     }
 
