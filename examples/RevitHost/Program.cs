@@ -95,7 +95,7 @@ public static class Program
             {
                 LocationPoint lp => " at " + lp.Point,
                 LocationCurve lc => $" from {lc.Curve.GetEndPoint(0)} to {lc.Curve.GetEndPoint(1)}",
-                _ => "",
+                _ => e is Viewport vp ? $" on sheet {vp.SheetId}, view {vp.ViewId}, centre {vp.GetBoxCenter()}" : "",
             };
             Console.WriteLine($"  {e}{(e.Category == null ? "" : " [" + e.Category.Name + "]")}{location} {string.Join(", ", parameters)}");
         }

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public class Application
+    public partial class Application
     {
         public List<Document> Documents { get; } = new List<Document>();
         public string Language { get; set; } = "English_USA";

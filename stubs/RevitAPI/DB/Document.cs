@@ -52,11 +52,11 @@ namespace Autodesk.Revit.DB
         public Element GetElement(Reference reference) => reference == null ? null : GetElement(reference.ElementId);
         internal bool Contains(Element e) => _byId.TryGetValue(e.Id.Value, out var x) && ReferenceEquals(x, e);
 
-        /// <summary>Adds a new element (the stand-in's creation path): it gets the next free id, and counts as added in the open transaction.</summary>
+        /// <summary>Adds a new element (the stand-in's creation path): it gets the next free id and the parameters bound to its category, and counts as added in the open transaction.</summary>
         public T AddElement<T>(T element) where T : Element
         {
             CheckModifiable();
-            return Insert(element, null);
+            return ParameterBindings.AddBoundParameters(Insert(element, null));
         }
 
         private T Insert<T>(T element, long? id) where T : Element

@@ -103,10 +103,6 @@ namespace Autodesk.Revit.UI
         bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories);
     }
 
-    public class CategorySet : List<Category>
-    {
-    }
-
     public enum TaskDialogResult { None, Ok, Cancel, Retry, Yes, No, Close, CommandLink1, CommandLink2, CommandLink3, CommandLink4 }
 
     [Flags]

@@ -4,7 +4,6 @@ using Autodesk.Revit.UI;
 using VelnoRex.Revit.Documentation.Commands;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
 using VelnoRex.Revit.FramingDimensioning.Plugin.Starts;
 using VelnoRex.Revit.SmartSheets.Commands;
 using VelnoRex.Revit.SmartViews.Commands;
