@@ -23,6 +23,7 @@ public class DocumentationMenuViewModel : IDisposable
             new ViewsViewModel(injector),
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
+            new SheetsViewModel(injector) { MyOpenAsyncView = openAsyncView },
         };
     }
 
