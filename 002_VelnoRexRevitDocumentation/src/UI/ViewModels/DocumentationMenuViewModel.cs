@@ -21,9 +21,9 @@ public class DocumentationMenuViewModel : IDisposable
         Menus = new List<IMovableMenuViewMainVM>
         {
             new ViewsViewModel(injector),
+            new SheetsViewModel(injector) { MyOpenAsyncView = openAsyncView },
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
-            new SheetsViewModel(injector) { MyOpenAsyncView = openAsyncView },
         };
     }
 
