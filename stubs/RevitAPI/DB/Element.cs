@@ -131,6 +131,7 @@ namespace Autodesk.Revit.DB
                 var value = (string)p.Attribute("value");
                 AddParameter((string)p.Attribute("name"), type, value == null ? null : Parameter.Parse(type, value));
             }
+            ReadEntities(x);
         }
 
         /// <summary>Writes the element in the model file's form.</summary>
@@ -162,6 +163,7 @@ namespace Autodesk.Revit.DB
                 x.Add(new XElement("Parameter", new XAttribute("name", p.Definition.Name),
                     p.StorageType == StorageType.String ? null : new XAttribute("storage", p.StorageType),
                     p.Format() == null ? null : new XAttribute("value", p.Format())));
+            WriteEntities(x);
         }
 
         public override string ToString() => $"{GetType().Name} {Id} '{Name}'";

@@ -30,6 +30,7 @@ namespace Autodesk.Revit.DB
         public int Scale { get; set; } = 100;
         public bool IsTemplate { get; set; }
         public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
+        public ElementId AssociatedAssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
         public bool CropBoxActive { get; set; }
         public bool CropBoxVisible { get; set; } = true;
         public XYZ Origin => CropBox?.Transform.Origin ?? XYZ.Zero;
@@ -50,6 +51,7 @@ namespace Autodesk.Revit.DB
         public void HideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElementIds.Add(id); Touch(); }
         public void UnhideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElementIds.Remove(id); Touch(); }
         public bool IsTemporaryHideIsolateActive() => false;
+        internal override bool DependsOnAny(HashSet<ElementId> ids) => base.DependsOnAny(ids) || ids.Contains(AssociatedAssemblyInstanceId);
 
         /// <summary>Whether the view shows the element: no type, not owned by another view, not hidden, and in the active crop box.</summary>
         internal bool Shows(Element e)
@@ -75,6 +77,7 @@ namespace Autodesk.Revit.DB
             Scale = (int)ModelXml.Double(x, "scale", 100);
             IsTemplate = ModelXml.Bool(x, "template");
             ViewTemplateId = ModelXml.Id(x, "viewTemplate");
+            AssociatedAssemblyInstanceId = ModelXml.Id(x, "associatedAssembly");
             CropBoxActive = ModelXml.Bool(x, "cropActive");
             foreach (var id in ModelXml.ParseIds((string)x.Attribute("hidden"))) HiddenElementIds.Add(id);
             if (x.Element("CropBox") is XElement c)
@@ -95,6 +98,7 @@ namespace Autodesk.Revit.DB
             x.SetAttributeValue("scale", Scale);
             if (IsTemplate) x.SetAttributeValue("template", true);
             ModelXml.SetId(x, "viewTemplate", ViewTemplateId);
+            ModelXml.SetId(x, "associatedAssembly", AssociatedAssemblyInstanceId);
             if (CropBoxActive) x.SetAttributeValue("cropActive", true);
             if (HiddenElementIds.Count > 0) x.SetAttributeValue("hidden", ModelXml.Ids(HiddenElementIds));
             if (_cropBox != null)

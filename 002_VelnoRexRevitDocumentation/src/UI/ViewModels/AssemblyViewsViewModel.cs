@@ -2,7 +2,6 @@ using Ac.Mui;
 using VelnoRex.Revit.Documentation.Commands;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
 using VelnoRex.Revit.FramingDimensioning.Plugin.Starts;
 using VelnoRex.Revit.Documentation.Commands.AddModifyElements;
 using VelnoRex.Revit.SmartAssemblies.Commands;

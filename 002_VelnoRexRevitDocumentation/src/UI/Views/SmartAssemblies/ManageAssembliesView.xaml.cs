@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace VelnoRex.Revit.Documentation.UI.Views.SmartAssemblies;
+
+public partial class ManageAssembliesView : UserControl
+{
+    public ManageAssembliesView()
+    {
+        InitializeComponent();
+    }
+}
