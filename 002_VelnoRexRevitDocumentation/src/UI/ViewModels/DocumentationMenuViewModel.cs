@@ -24,6 +24,7 @@ public class DocumentationMenuViewModel : IDisposable
             new SheetsViewModel(injector) { MyOpenAsyncView = openAsyncView },
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
+            new AssemblyViewsViewModel(injector) { MyOpenAsyncView = openAsyncView },
         };
     }
 
