@@ -8,12 +8,15 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        public bool LoadFamily(string filename)
+        public bool LoadFamily(string filename) => LoadFamily(filename, out _);
+
+        public bool LoadFamily(string filename, out Family family)
         {
             CheckModifiable();
+            family = null;
             var name = Path.GetFileNameWithoutExtension(filename);
             if (!File.Exists(filename) || Elements.OfType<Family>().Any(f => f.Name == name)) return false;
-            AddElement(new Family { Name = name });
+            family = AddElement(new Family { Name = name });
             AddElement(new FamilySymbol { Name = name, FamilyName = name });
             return true;
         }
