@@ -46,13 +46,13 @@ public static class Program
         {
             Console.WriteLine($"== {name}");
             var button = controlled.Panels.SelectMany(p => p.GetItems()).OfType<PushButton>().FirstOrDefault(b => b.ItemText == name);
-            if (button != null)
-            {
-                Console.WriteLine($"Result: {Press(button, uiApp)}");
-            }
-            else if (menu.Invoke(name))
+            if (menu.Invoke(name))
             {
                 Console.WriteLine("Documentation menu entry run.");
+            }
+            else if (button != null)
+            {
+                Console.WriteLine($"Result: {Press(button, uiApp)}");
             }
             else
             {
@@ -95,6 +95,8 @@ public static class Program
             {
                 LocationPoint lp => " at " + lp.Point,
                 LocationCurve lc => $" from {lc.Curve.GetEndPoint(0)} to {lc.Curve.GetEndPoint(1)}",
+                _ when e is IndependentTag t => $" head at {t.TagHeadPosition} tagging " +
+                    (t.LinkInstanceId == ElementId.InvalidElementId ? $"{t.TaggedLocalElementId}" : $"link {t.LinkInstanceId} element {t.LinkedElementId}"),
                 _ => "",
             };
             Console.WriteLine($"  {e}{(e.Category == null ? "" : " [" + e.Category.Name + "]")}{location} {string.Join(", ", parameters)}");

@@ -3,9 +3,8 @@ using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using VelnoRex.Common.Commands;
-using VelnoRex.Common.Excecutors.Implementations;
-using VelnoRex.Common.UI;
+using VelnoRex.Revit.Documentation.UI.ViewModels;
+using VelnoRex.Revit.FramingDimensioning.Common.Executors;
 using VelnoRex.Revit.SortMark.Commands;
 using VelnoRex.Revit.SortMark.Settings;
 using VelnoRex.Tests.Helpers;
@@ -14,7 +13,7 @@ using Xunit;
 
 namespace VelnoRex.Tests;
 
-/// <summary>The SortMark commands, started with the calls the Numbering &amp; tags and Images menus make.</summary>
+/// <summary>The SortMark commands, run through their Numbering &amp; tags menu entries (the QR generator as the Images menu starts it).</summary>
 [Collection("AppDomain")]
 public class SortMarkCommandsTests
 {
@@ -38,13 +37,21 @@ public class SortMarkCommandsTests
 
     private static string P(TestModel m, int id, string name) => TestModel.Param(m.Doc.GetElement(new ElementId(id)), name);
 
+    /// <summary>Runs the Numbering &amp; tags menu entries with these headers, as the menu's buttons do, from another tool's folder.</summary>
+    internal static void Run(TestModel m, params string[] headers)
+    {
+        AppDomain.CurrentDomain.SetData("ApplicationData_SubProductF29_HACK", "Other");
+        using var menu = new NumberingAndTagsViewModel(m.UiApp, new FramingSettingsPathsInjector());
+        foreach (var header in headers) MenuHelper.Run(menu, header, m.UiApp);
+    }
+
     [Fact]
     public void Grid_numbering_names_grids_in_order()
     {
         using var scope = new SettingsScope("SortMark");
         var m = TestModel.FromXml("<Document><Element class='Grid' id='1' name='a' start='9,0,0' end='9,9,0'/><Element class='Grid' id='2' name='b' start='0,0,0' end='0,9,0'/>" +
             "<Element class='Grid' id='3' name='c' start='0,8,0' end='9,8,0'/><Element class='Grid' id='4' name='d' start='0,1,0' end='9,1,0'/></Document>");
-        Assert.Equal(Result.Succeeded, new cSortGrids().Start(m.UiApp, SetSortMarkPath, false));
+        Run(m, "Grid Numbering");
         Assert.Equal(new[] { "2", "1", "B", "A" }, m.Doc.Elements.Select(e => e.Name));
     }
 
@@ -55,8 +62,7 @@ public class SortMarkCommandsTests
         new SortMarkSettings { Prefix = "D-", StartNumber = 5 }.Save();
         var m = Model(Inst(10, "Doors", "point='5,0,0' sel='1'", "Mark"), Inst(11, "Doors", "point='1,9,0' sel='1'", "Mark"),
             Inst(12, "Doors", "point='1,2,0' sel='1'", "Mark"), Inst(13, "Doors", "point='0,0,0' sel='1'"), Inst(14, "Doors", "point='0,0,0'", "Mark=x"));
-        var command = new cSortElements { calledFromCLT = SetSortMarkPath, CheckForLicence = false };
-        Assert.Equal(Result.Succeeded, command.Start(m.UiApp));
+        Run(m, "Element Numbering");
         Assert.Equal(new[] { "D-7", "D-6", "D-5", null, "x" }, new[] { 10, 11, 12, 13, 14 }.Select(i => P(m, i, "Mark")));
     }
 
@@ -71,8 +77,7 @@ public class SortMarkCommandsTests
         settings.RuleSets.Add(rules);
         settings.Save();
         var m = Model(Inst(10, "Doors", "point='5,0,0'", "Mark"), Inst(11, "Doors", "point='1,0,0'", "Mark"), Inst(12, "Windows", "point='0,0,0'", "Mark", "Comments"));
-        var command = new cElementsBatchNumberingSetup { CheckForLicence = false };
-        Assert.Equal(Result.Succeeded, command.Start(m.UiApp, "cElementsBatchNumberingSetup", SetSortMarkPath));
+        Run(m, "Batch Numbering");
         Assert.Equal(new[] { "D2", "D1", "", "W1" }, new[] { P(m, 10, "Mark"), P(m, 11, "Mark"), P(m, 12, "Mark"), P(m, 12, "Comments") });
     }
 
@@ -83,9 +88,7 @@ public class SortMarkCommandsTests
         new SortMarkSettings { LastNumbers = new SerializableDictionary<string, int> { ["Doors|Single"] = 4 } }.Save();
         var m = Model(Inst(10, "Doors", "", "Mark"), Inst(11, "Doors", "", "Mark"), Inst(12, "Windows", "", "Mark"));
         foreach (var id in new[] { 10, 12, 11 }) m.Doc.QueuedPicks.Enqueue(new ElementId(id));
-        using var helper = new ModlessWindowDocumentChangingHelper(m.UiApp);
-        var command = new cSortElementsByMarkOneByOne { CheckForLicence = false };
-        Assert.Equal(Result.Succeeded, command.Start(m.UiApp, SetSortMarkPath, new ActionExecutor(m.UiApp), helper));
+        Run(m, "Element Mark One By One");
         Assert.Equal(new[] { "5", "6", "1" }, new[] { 10, 11, 12 }.Select(i => P(m, i, "Mark")));
         var last = SortMarkSettings.Load().LastNumbers;
         Assert.Equal((6, 1), (last["Doors|Single"], last["Windows|Fixed"]));
@@ -96,10 +99,10 @@ public class SortMarkCommandsTests
     {
         using var scope = new SettingsScope("SortMark");
         var m = Model(Inst(10, "Doors", "sel='1'", "Mark=1"), Inst(11, "Doors", "", "Mark=2"));
-        new cClearPreviousSortDataFromElements().Start(m.UiApp, SetSortMarkPath, false);
+        Run(m, "Clear Previous Sorting Data From Elements");
         Assert.Equal(new[] { "", "2" }, new[] { P(m, 10, "Mark"), P(m, 11, "Mark") });
         m.UiDoc.Selection.SetElementIds(new ElementId[0]);
-        new cClearPreviousSortDataFromElements().Start(m.UiApp, SetSortMarkPath, false);
+        Run(m, "Clear Previous Sorting Data From Elements");
         Assert.Equal("", P(m, 11, "Mark"));
     }
 
@@ -109,8 +112,7 @@ public class SortMarkCommandsTests
         using var scope = new SettingsScope("SortMark");
         new SortMarkSettings { XParameter = "PX" }.Save();
         var m = Model(Inst(10, "Doors", "point='1.5,-2,3'", "Elevation:Double", "PX", "Y"), Inst(11, "Doors", "point='1,1,1'"));
-        Assert.Equal(Result.Succeeded, new cCalculateElevations().Start(m.UiApp, SetSortMarkPath, false));
-        Assert.Equal(Result.Succeeded, new cCalculateCoordinates().Start(m.UiApp, SetSortMarkPath, false));
+        Run(m, "Auto-fill Elevations", "Auto-fill Coordinates");
         Assert.Equal(new[] { "3", "1.5", "-2" }, new[] { "Elevation", "PX", "Y" }.Select(p => P(m, 10, p)));
         Assert.Empty(m.Doc.GetElement(new ElementId(11)).Parameters);
     }
@@ -123,9 +125,7 @@ public class SortMarkCommandsTests
             Inst(11, "Doors", "facing='-1,1,0' handFlipped='true'", "Swing Direction", "Flip State", "Orientation"),
             Inst(12, "Doors", "facing='1,1,0' facingFlipped='true' handFlipped='true' mirrored='true'", "Swing Direction", "Flip State", "Orientation"),
             Inst(13, "Windows", "facing='1,-1,0'", "Swing Direction", "Orientation"));
-        new cWriteSwingDirection().Start(m.UiApp, SetSortMarkPath, false);
-        new cWriteHandFlipOrientation().Start(m.UiApp, SetSortMarkPath, false);
-        new cWriteOrientation().Start(m.UiApp, SetSortMarkPath, false);
+        Run(m, "Auto-fill Door Swing Direction", "Auto-fill Flip-Mirror Orientation", "Auto-fill Orientation");
         Assert.Equal(new[] { "Right", "Left", "Left", "" }, new[] { 10, 11, 12, 13 }.Select(i => P(m, i, "Swing Direction")));
         Assert.Equal(new[] { "Not flipped", "Hand flipped", "Hand flipped, Facing flipped, Mirrored" }, new[] { 10, 11, 12 }.Select(i => P(m, i, "Flip State")));
         Assert.Equal(new[] { "45", "135", "225", "315" }, new[] { 10, 11, 12, 13 }.Select(i => P(m, i, "Orientation")));

@@ -20,6 +20,7 @@ public class DocumentationMenuViewModel : IDisposable
         var openAsyncView = new OpenAsyncCollapsableSubView();
         Menus = new List<IMovableMenuViewMainVM>
         {
+            new NumberingAndTagsViewModel(uiApp, injector),
         };
     }
 

@@ -6,7 +6,6 @@ using VelnoRex.Common.Excecutors.Implementations;
 using VelnoRex.Common.UI;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
-using VelnoRex.Revit.FramingDimensioning.Plugin.Providers;
 using VelnoRex.Revit.SmartTags;
 using VelnoRex.Revit.SmartTags.QuickMenu;
 using VelnoRex.Wpf.Controls.CustomControls.ToolTips;
@@ -316,6 +315,7 @@ namespace VelnoRex.Revit.Documentation.UI.ViewModels
         {
             // The dialog works on the document that is active when the entry is clicked. That can
             // differ from the document checked when the menu was built.
+            _framingSettingsPathsInjectorCLT.SetSmartViewsToolSettingsPath();
             new LinkedFilesConfig().ShowDialog(uiApp.ActiveUIDocument.Document);
         }
     }
