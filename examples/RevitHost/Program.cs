@@ -95,6 +95,8 @@ public static class Program
             {
                 LocationPoint lp => " at " + lp.Point,
                 LocationCurve lc => $" from {lc.Curve.GetEndPoint(0)} to {lc.Curve.GetEndPoint(1)}",
+                _ when e is IndependentTag t => $" head at {t.TagHeadPosition} tagging " +
+                    (t.LinkInstanceId == ElementId.InvalidElementId ? $"{t.TaggedLocalElementId}" : $"link {t.LinkInstanceId} element {t.LinkedElementId}"),
                 _ => e is Viewport vp ? $" on sheet {vp.SheetId}, view {vp.ViewId}, centre {vp.GetBoxCenter()}" : "",
             };
             var crop = (e as View)?.CropBox;

@@ -11,17 +11,17 @@ public static class CreateMenu
 {
     private static readonly string[,] Buttons =
     {
-        { "cSortGrids", "Grid Numbering" },
-        { "cSortElements", "Element Numbering" },
-        { "cElementsBatchNumberingSetup", "Batch Numbering" },
-        { "cSortElementsByMarkOneByOne", "Element Mark One By One" },
-        { "cClearPreviousSortDataFromElements", "Clear Previous Sorting Data" },
-        { "cCalculateElevations", "Auto-fill Elevations" },
-        { "cCalculateCoordinates", "Auto-fill Coordinates" },
-        { "cWriteSwingDirection", "Auto-fill Door Swing Direction" },
-        { "cWriteHandFlipOrientation", "Auto-fill Flip-Mirror Orientation" },
-        { "cWriteOrientation", "Auto-fill Orientation" },
-        { "cQrBarcodeGenerator", "QR Barcode Generator" },
+        { "cSortGrids", "Sort Grids" },
+        { "cSortElements", "Sort Elements" },
+        { "cElementsBatchNumberingSetup", "Batch Numbering Setup" },
+        { "cSortElementsByMarkOneByOne", "Mark One By One" },
+        { "cClearPreviousSortDataFromElements", "Clear Sort Data" },
+        { "cCalculateElevations", "Calculate Elevations" },
+        { "cCalculateCoordinates", "Calculate Coordinates" },
+        { "cWriteSwingDirection", "Write Swing Direction" },
+        { "cWriteHandFlipOrientation", "Write Flip-Mirror State" },
+        { "cWriteOrientation", "Write Orientation" },
+        { "cQrBarcodeGenerator", "QR Barcodes" },
     };
 
     public static bool InitializedFromRevitStartUp { get; set; }

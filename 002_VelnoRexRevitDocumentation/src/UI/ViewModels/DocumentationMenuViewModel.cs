@@ -22,6 +22,7 @@ public class DocumentationMenuViewModel : IDisposable
         {
             new ViewsViewModel(injector),
             new SheetsViewModel(injector) { MyOpenAsyncView = openAsyncView },
+            new NumberingAndTagsViewModel(uiApp, injector),
             new ImagesViewModel(injector),
             new LegendsAndDataViewModel(uiApp, injector),
             new AssemblyViewsViewModel(injector) { MyOpenAsyncView = openAsyncView },
