@@ -23,11 +23,12 @@ public class DocumentationStartTests
     }
 
     [Fact]
-    public void Menu_lists_the_views_entries_and_sets_the_frame_host_type()
+    public void Menu_lists_the_six_menus_and_the_views_entries_and_sets_the_frame_host_type()
     {
         GLOBAL_STATE.FRAME_HOST_TYPE = FrameHostType.WallFrame;
         using var menu = new DocumentationMenuViewModel(new TestModel().UiApp);
         Assert.Equal(FrameHostType.ElementOrView, GLOBAL_STATE.FRAME_HOST_TYPE);
+        Assert.Equal(new[] { "Views", "Sheets", "Numbering & Tags", "Images", "Legends & Data", "Assembly Views" }, menu.Menus.Select(m => m.Title));
         Assert.Equal(new[]
         {
             "Create Single-Element Views", "Create Multi-Element Views", "Views Configuration",
