@@ -10,20 +10,11 @@ namespace Autodesk.Revit.ApplicationServices
         public List<Document> Documents { get; } = new List<Document>();
         public string Language { get; set; } = "English_USA";
         public string VersionNumber => "2024";
-        public string VersionName => "Revit stand-in 2024";
-        public string Username { get; set; } = Environment.UserName;
 
         /// <summary>Reads a model file (shared/LAYOUT.md: the plain XML model) into a new open document.</summary>
         public Document OpenDocumentFile(string modelPath)
         {
             var doc = Document.Load(this, modelPath);
-            Documents.Add(doc);
-            return doc;
-        }
-
-        public Document NewProjectDocument(string templateFileName)
-        {
-            var doc = new Document(this);
             Documents.Add(doc);
             return doc;
         }
@@ -46,7 +37,6 @@ namespace Autodesk.Revit.Attributes
 {
     public enum TransactionMode { Manual = 1, ReadOnly = 2 }
     public enum RegenerationOption { Manual = 1 }
-    public enum JournalingMode { UsingCommandData, NoCommandData }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute
@@ -60,12 +50,5 @@ namespace Autodesk.Revit.Attributes
     {
         public RegenerationAttribute(RegenerationOption option) { Option = option; }
         public RegenerationOption Option { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public class JournalingAttribute : Attribute
-    {
-        public JournalingAttribute(JournalingMode mode) { Mode = mode; }
-        public JournalingMode Mode { get; }
     }
 }

@@ -32,7 +32,6 @@ namespace Autodesk.Revit.DB
         public bool IsReadOnly => false;
         public Settings Settings { get; } = new Settings();
         public View ActiveView { get; set; }
-        public ProjectInfo ProjectInformation => Elements.OfType<ProjectInfo>().FirstOrDefault();
 
         /// <summary>Every element of the document, in the order they were added.</summary>
         public IReadOnlyList<Element> Elements => _elements;
@@ -136,8 +135,6 @@ namespace Autodesk.Revit.DB
             ToXml().Save(filepath);
         }
 
-        public void SaveAs(string filepath, SaveAsOptions options) => SaveAs(filepath);
-
         public XElement ToXml()
         {
             var root = new XElement("Document", new XAttribute("title", Title));
@@ -183,18 +180,9 @@ namespace Autodesk.Revit.DB
         public string LoadFolder { get; private set; }
     }
 
-    public class SaveAsOptions
-    {
-        public bool OverwriteExistingFile { get; set; }
-    }
-
     public partial class Element
     {
         /// <summary>Whether deleting any of these ids takes this element with it.</summary>
         internal virtual bool DependsOnAny(HashSet<ElementId> ids) => ids.Contains(OwnerViewId);
-    }
-
-    public class ProjectInfo : Element
-    {
     }
 }

@@ -40,7 +40,6 @@ namespace Autodesk.Revit.DB
         }
 
         public ParameterSet Parameters { get { var s = new ParameterSet(); s.AddRange(_parameters); return s; } }
-        public IList<Parameter> GetOrderedParameters() => _parameters.ToList();
         public Parameter LookupParameter(string name) => _parameters.FirstOrDefault(p => p.Definition.Name == name);
         public IList<Parameter> GetParameters(string name) => _parameters.Where(p => p.Definition.Name == name).ToList();
         public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(BuiltInParameterName(parameter));
@@ -56,8 +55,6 @@ namespace Autodesk.Revit.DB
         }
 
         public virtual ElementId GetTypeId() => TypeId;
-        public virtual ElementId ChangeTypeId(ElementId typeId) { TypeId = typeId; Touch(); return typeId; }
-        public virtual bool CanBeHidden(View view) => true;
         public bool IsHidden(View view) => view.HiddenElementIds.Contains(Id);
 
         public virtual BoundingBoxXYZ get_BoundingBox(View view)
@@ -86,9 +83,7 @@ namespace Autodesk.Revit.DB
 
         public static ChangeType GetChangeTypeAny() => ChangeType.Any;
         public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
-        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Deletion;
         public static ChangeType GetChangeTypeGeometry() => ChangeType.Geometry;
-        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => ChangeType.Parameter;
 
         internal void Touch() => Document?.MarkModified(this);
         internal virtual void OnParameterChanged(Parameter p) => Touch();

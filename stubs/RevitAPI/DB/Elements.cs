@@ -40,11 +40,6 @@ namespace Autodesk.Revit.DB
         /// <summary>The facing and hand directions, with the flips applied.</summary>
         public XYZ FacingOrientation => FacingFlipped ? _facing.Negate() : _facing;
         public XYZ HandOrientation => HandFlipped ? _hand.Negate() : _hand;
-        public bool CanFlipFacing => true;
-        public bool CanFlipHand => true;
-        public bool flipFacing() { FacingFlipped = !FacingFlipped; Touch(); return true; }
-        public bool flipHand() { HandFlipped = !HandFlipped; Touch(); return true; }
-        public XYZ GetTransformOrigin() => (Location as LocationPoint)?.Point;
         public Transform GetTransform()
         {
             var t = Transform.Identity;
@@ -137,12 +132,9 @@ namespace Autodesk.Revit.DB
     public class GraphicsStyle : Element
     {
         public Category GraphicsStyleCategory { get; set; }
-        public GraphicsStyleType GraphicsStyleType { get; set; } = GraphicsStyleType.Projection;
         /// <summary>A style in the model file is the subcategory of its name under its category (a line style: category "Lines").</summary>
         protected internal override void ReadXml(XElement x) { base.ReadXml(x); GraphicsStyleCategory = Category == null ? null : Category.Sub(Category, Name); }
     }
-
-    public enum GraphicsStyleType { Projection, Cut }
 
     public abstract class CurveElement : Element
     {
@@ -171,10 +163,6 @@ namespace Autodesk.Revit.DB
     }
 
     public class DetailLine : DetailCurve
-    {
-    }
-
-    public class ModelCurve : CurveElement
     {
     }
 

@@ -29,12 +29,10 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category?.BuiltInCategory == category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(e => e.Category?.Id == categoryId);
         public FilteredElementCollector WhereElementIsNotElementType() => Where(e => !(e is ElementType));
         public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
         public FilteredElementCollector WhereElementIsViewIndependent() => Where(e => !e.ViewSpecific);
         public FilteredElementCollector WherePasses(ElementFilter filter) => Where(filter.PassesFilter);
-        public FilteredElementCollector Excluding(ICollection<ElementId> ids) => Where(e => !ids.Contains(e.Id));
 
         private FilteredElementCollector Where(Func<Element, bool> predicate)
         {
@@ -46,7 +44,6 @@ namespace Autodesk.Revit.DB
         public ICollection<ElementId> ToElementIds() => _items.Select(e => e.Id).ToList();
         public Element FirstElement() => _items.FirstOrDefault();
         public ElementId FirstElementId() => _items.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-        public int GetElementCount() => _items.Count();
         public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -64,41 +61,10 @@ namespace Autodesk.Revit.DB
         public override bool PassesFilter(Element element) => _type.IsInstanceOfType(element);
     }
 
-    public class ElementCategoryFilter : ElementFilter
-    {
-        private readonly BuiltInCategory _category;
-        public ElementCategoryFilter(BuiltInCategory category) { _category = category; }
-        public ElementCategoryFilter(ElementId categoryId) { _category = (BuiltInCategory)categoryId.Value; }
-        public override bool PassesFilter(Element element) => element?.Category?.BuiltInCategory == _category;
-    }
-
-    public class ElementMulticategoryFilter : ElementFilter
-    {
-        private readonly ICollection<BuiltInCategory> _categories;
-        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) { _categories = categories; }
-        public override bool PassesFilter(Element element) => element?.Category != null && _categories.Contains(element.Category.BuiltInCategory);
-    }
-
     public class ElementIsElementTypeFilter : ElementFilter
     {
         private readonly bool _inverted;
         public ElementIsElementTypeFilter(bool inverted = false) { _inverted = inverted; }
         public override bool PassesFilter(Element element) => (element is ElementType) != _inverted;
-    }
-
-    public class LogicalOrFilter : ElementFilter
-    {
-        private readonly IList<ElementFilter> _filters;
-        public LogicalOrFilter(ElementFilter a, ElementFilter b) { _filters = new List<ElementFilter> { a, b }; }
-        public LogicalOrFilter(IList<ElementFilter> filters) { _filters = filters; }
-        public override bool PassesFilter(Element element) => _filters.Any(f => f.PassesFilter(element));
-    }
-
-    public class LogicalAndFilter : ElementFilter
-    {
-        private readonly IList<ElementFilter> _filters;
-        public LogicalAndFilter(ElementFilter a, ElementFilter b) { _filters = new List<ElementFilter> { a, b }; }
-        public LogicalAndFilter(IList<ElementFilter> filters) { _filters = filters; }
-        public override bool PassesFilter(Element element) => _filters.All(f => f.PassesFilter(element));
     }
 }

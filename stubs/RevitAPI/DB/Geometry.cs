@@ -29,18 +29,12 @@ namespace Autodesk.Revit.DB
         public XYZ Normalize() { var l = GetLength(); return l < 1e-12 ? Zero : Divide(l); }
         public double DistanceTo(XYZ o) => Subtract(o).GetLength();
         public bool IsZeroLength() => GetLength() < 1e-9;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < 1e-9;
         public bool IsAlmostEqualTo(XYZ o) => IsAlmostEqualTo(o, 1e-9);
         public bool IsAlmostEqualTo(XYZ o, double tolerance) => DistanceTo(o) <= tolerance;
         public double AngleTo(XYZ o)
         {
             var d = DotProduct(o) / (GetLength() * o.GetLength());
             return Math.Acos(Math.Max(-1, Math.Min(1, d)));
-        }
-        public double AngleOnPlaneTo(XYZ right, XYZ normal)
-        {
-            var a = Math.Atan2(normal.DotProduct(CrossProduct(right)), DotProduct(right));
-            return a < 0 ? a + 2 * Math.PI : a;
         }
         public static XYZ operator +(XYZ a, XYZ b) => a.Add(b);
         public static XYZ operator -(XYZ a, XYZ b) => a.Subtract(b);
@@ -49,13 +43,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator *(double f, XYZ a) => a.Multiply(f);
         public static XYZ operator /(XYZ a, double f) => a.Divide(f);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.000000000}, {1:0.000000000}, {2:0.000000000})", X, Y, Z);
-    }
-
-    public class UV
-    {
-        public UV(double u, double v) { U = u; V = v; }
-        public double U { get; }
-        public double V { get; }
     }
 
     public abstract class GeometryObject
@@ -89,7 +76,6 @@ namespace Autodesk.Revit.DB
             if (endpoint1.IsAlmostEqualTo(endpoint2)) throw new Exceptions.ArgumentsInconsistentException("Curve length is too small.");
             return new Line(endpoint1, endpoint2, true);
         }
-        public static Line CreateUnbound(XYZ origin, XYZ direction) => new Line(origin, origin + direction.Normalize(), false);
         public XYZ Origin => _p0;
         public XYZ Direction => (_p1 - _p0).Normalize();
         public override double Length => IsBound ? _p0.DistanceTo(_p1) : double.PositiveInfinity;
@@ -163,10 +149,7 @@ namespace Autodesk.Revit.DB
             var x = Math.Abs(n.Z) < 0.9 ? XYZ.BasisZ.CrossProduct(n) : XYZ.BasisX.CrossProduct(n).CrossProduct(n).Negate();
             return new Plane(n, origin, x);
         }
-        public static Plane CreateByOriginAndBasis(XYZ origin, XYZ basisX, XYZ basisY) => new Plane(basisX.CrossProduct(basisY), origin, basisX);
-        public static Plane CreateByThreePoints(XYZ a, XYZ b, XYZ c) => new Plane((b - a).CrossProduct(c - a), a, b - a);
         public XYZ Project(XYZ point) => point - Normal * (point - Origin).DotProduct(Normal);
-        public double SignedDistanceTo(XYZ point) => (point - Origin).DotProduct(Normal);
     }
 
     public class Transform
@@ -221,13 +204,6 @@ namespace Autodesk.Revit.DB
         public Transform Transform { get; set; } = Transform.Identity;
         public bool Enabled { get; set; } = true;
         public override string ToString() => $"{Min} - {Max}";
-    }
-
-    public class Outline
-    {
-        public Outline(XYZ min, XYZ max) { MinimumPoint = min; MaximumPoint = max; }
-        public XYZ MinimumPoint { get; set; }
-        public XYZ MaximumPoint { get; set; }
     }
 }
 

@@ -57,21 +57,10 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class TransactionGroup : IDisposable
-    {
-        public TransactionGroup(Document document, string name = "") { }
-        public TransactionStatus Start() => TransactionStatus.Started;
-        public TransactionStatus Assimilate() => TransactionStatus.Committed;
-        public TransactionStatus Commit() => TransactionStatus.Committed;
-        public TransactionStatus RollBack() => TransactionStatus.RolledBack;
-        public void Dispose() { }
-    }
-
     public class FailureHandlingOptions
     {
         internal IFailuresPreprocessor Preprocessor { get; set; }
         public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) { Preprocessor = preprocessor; return this; }
-        public FailureHandlingOptions SetClearAfterRollback(bool clear) => this;
     }
 
     public interface IFailuresPreprocessor
@@ -82,8 +71,6 @@ namespace Autodesk.Revit.DB
     public enum FailureProcessingResult { Continue, ProceedWithCommit, ProceedWithRollBack, WaitForUserInput }
 
     public enum FailureResolutionType { Invalid, Default, MoveElements, DeleteElements, SkipElements, UnlockConstraints, DetachElements, SetValue, SaveDocument, FixElements, CreateElements, QuitEditMode, ShowElements, Others }
-
-    public enum FailureSeverity { None, Warning, Error, DocumentCorruption }
 
     public class FailureDefinitionId : IEquatable<FailureDefinitionId>
     {
@@ -122,7 +109,6 @@ namespace Autodesk.Revit.DB
         private readonly FailureMessage _message;
         internal FailureMessageAccessor(FailureMessage message) { _message = message; }
         public FailureDefinitionId GetFailureDefinitionId() => _message.Id;
-        public FailureSeverity GetSeverity() => FailureSeverity.Warning;
         internal IList<FailureResolutionType> Attempted => _message.AttemptedResolutions;
     }
 
@@ -140,8 +126,6 @@ namespace Autodesk.Revit.DB
         public IList<FailureMessageAccessor> GetFailureMessages() => _messages;
         public string GetTransactionName() => _transactionName;
         public IList<FailureResolutionType> GetAttemptedResolutionTypes(FailureMessageAccessor failure) => failure.Attempted;
-        public void DeleteWarning(FailureMessageAccessor failure) => _messages.Remove(failure);
-        public void DeleteAllWarnings() => _messages.Clear();
     }
 
     public partial class Document

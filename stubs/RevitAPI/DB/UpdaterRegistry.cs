@@ -86,7 +86,6 @@ namespace Autodesk.Revit.DB
             Find(id).Triggers.Add((new IdsFilter(elements), change));
 
         public static void RemoveAllTriggers(UpdaterId id) => Find(id)?.Triggers.Clear();
-        public static void RemoveDocumentTriggers(UpdaterId id, Document document) => RemoveAllTriggers(id);
 
         private static Registration Find(UpdaterId id) => Registered.FirstOrDefault(r => r.Updater.GetUpdaterId().Equals(id))
             ?? throw new Exceptions.ArgumentsInconsistentException("The updater is not registered.");

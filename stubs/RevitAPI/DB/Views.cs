@@ -11,8 +11,6 @@ namespace Autodesk.Revit.DB
 
     public enum ViewFamily { Invalid, ThreeDimensional, Walkthrough, ImageView, Schedule, CostReport, LoadsReport, PressureLossReport, Legend, PanelSchedule, GraphicalColumnSchedule, StructuralPlan, Elevation, Section, Detail, FloorPlan, CeilingPlan, AreaPlan, Drafting, Sheet, SystemsAnalysisReport }
 
-    public enum ViewDiscipline { Architectural = 1, Structural = 2, Mechanical = 4, Electrical = 8, Plumbing = 16, Coordination = 4095 }
-
     public class ViewFamilyType : ElementType
     {
         public ViewFamily ViewFamily { get; set; }
@@ -38,7 +36,6 @@ namespace Autodesk.Revit.DB
         public XYZ UpDirection => CropBox?.Transform.BasisY ?? XYZ.BasisY;
         public XYZ RightDirection => CropBox?.Transform.BasisX ?? XYZ.BasisX;
         public HashSet<ElementId> HiddenElementIds { get; } = new HashSet<ElementId>();
-        public bool CanBePrinted => true;
         public string Title => Name;
 
         /// <summary>The crop box, in the view's own coordinates (its Transform maps them to the model).</summary>
@@ -50,7 +47,6 @@ namespace Autodesk.Revit.DB
 
         public void HideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElementIds.Add(id); Touch(); }
         public void UnhideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElementIds.Remove(id); Touch(); }
-        public bool IsTemporaryHideIsolateActive() => false;
         internal override bool DependsOnAny(HashSet<ElementId> ids) => base.DependsOnAny(ids) || ids.Contains(AssociatedAssemblyInstanceId);
 
         /// <summary>Whether the view shows the element: no type, not owned by another view, not hidden, and in the active crop box.</summary>
@@ -209,14 +205,6 @@ namespace Autodesk.Revit.DB
         public XYZ GetBoxCenter() => _center;
         public void SetBoxCenter(XYZ point) { Document?.CheckModifiable(); _center = point; Touch(); }
 
-        /// <summary>The viewport's box on the sheet: the view's crop box at the view's scale, or a unit box.</summary>
-        public Outline GetBoxOutline()
-        {
-            var crop = (Document.GetElement(ViewId) as View)?.CropBox;
-            var half = crop == null ? new XYZ(0.25, 0.25, 0) : new XYZ((crop.Max.X - crop.Min.X) / 2, (crop.Max.Y - crop.Min.Y) / 2, 0) / ((View)Document.GetElement(ViewId)).Scale;
-            return new Outline(_center - half, _center + half);
-        }
-
         internal override bool DependsOnAny(HashSet<ElementId> ids) => base.DependsOnAny(ids) || ids.Contains(ViewId);
 
         protected internal override void ReadXml(XElement x)
@@ -230,10 +218,6 @@ namespace Autodesk.Revit.DB
             base.WriteXml(x);
             ModelXml.SetId(x, "sheet", SheetId); ModelXml.SetId(x, "view", ViewId); x.SetAttributeValue("center", ModelXml.Format(_center));
         }
-    }
-
-    public class RevitLinkType : ElementType
-    {
     }
 
     /// <summary>A linked model: the model file at path (relative to this one), placed by its offset and rotation about Z.</summary>

@@ -29,7 +29,6 @@ namespace Autodesk.Revit.UI
 
         public event EventHandler<IdlingEventArgs> Idling;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
-        public event EventHandler<Autodesk.Revit.DB.Events.DocumentChangedEventArgs> DocumentChanged;
 
         /// <summary>Makes the document the active one (what opening a model in the host does).</summary>
         public UIDocument Activate(Document document)
@@ -66,17 +65,12 @@ namespace Autodesk.Revit.UI
             set => Document.ActiveView = value;
         }
 
-        public View ActiveGraphicalView => Document.ActiveView;
-        public void RefreshActiveView() { }
-        public void ShowElements(ICollection<ElementId> ids) { }
-        public void ShowElements(ElementId id) { }
     }
 
     public class ExternalCommandData
     {
         public ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; set; }
-        public IDictionary<string, string> JournalData { get; set; } = new Dictionary<string, string>();
         public View View => Application.ActiveUIDocument?.ActiveView;
     }
 
@@ -96,11 +90,6 @@ namespace Autodesk.Revit.UI
     {
         Result OnStartup(UIControlledApplication application);
         Result OnShutdown(UIControlledApplication application);
-    }
-
-    public interface IExternalCommandAvailability
-    {
-        bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories);
     }
 
     public enum TaskDialogResult { None, Ok, Cancel, Retry, Yes, No, Close, CommandLink1, CommandLink2, CommandLink3, CommandLink4 }
@@ -172,14 +161,6 @@ namespace Autodesk.Revit.UI.Events
     }
 }
 
-namespace Autodesk.Revit.DB.Events
-{
-    public class DocumentChangedEventArgs : EventArgs
-    {
-        public Document GetDocument() => null;
-    }
-}
-
 namespace Autodesk.Revit.UI.Selection
 {
     public enum ObjectType { Nothing, Element, PointOnElement, Edge, Face, LinkedElement, Subelement }
@@ -217,18 +198,6 @@ namespace Autodesk.Revit.UI.Selection
                 if (e != null && (filter == null || filter.AllowElement(e))) return new Reference(e);
             }
             throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
-        }
-
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter = null, string statusPrompt = "")
-        {
-            var picked = new List<Reference>();
-            while (_document.QueuedPicks.Count > 0)
-            {
-                var e = _document.GetElement(_document.QueuedPicks.Dequeue());
-                if (e != null && (filter == null || filter.AllowElement(e))) picked.Add(new Reference(e));
-            }
-            if (picked.Count == 0) throw new Exceptions.OperationCanceledException("The user aborted the pick operation.");
-            return picked;
         }
     }
 }
