@@ -25,7 +25,7 @@ namespace VelnoRex.Revit.Documentation
             {
                 application.CreateRibbonTab(tab);
             }
-            catch (System.ArgumentException)
+            catch (Autodesk.Revit.Exceptions.ArgumentException)
             {
                 // The tab is there already: another add-in of the suite made it.
             }

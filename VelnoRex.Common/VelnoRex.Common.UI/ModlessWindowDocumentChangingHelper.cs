@@ -21,7 +21,7 @@ namespace VelnoRex.Common.UI
 
         private void OnViewActivated(object sender, ViewActivatedEventArgs e)
         {
-            if (e.PreviousDocument != null && !ReferenceEquals(e.PreviousDocument, e.Document))
+            if (e.PreviousActiveView != null && !e.PreviousActiveView.Document.Equals(e.Document))
             {
                 ActiveDocumentChanged?.Invoke(this, EventArgs.Empty);
             }

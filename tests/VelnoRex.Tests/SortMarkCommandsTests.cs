@@ -46,11 +46,11 @@ public class SortMarkCommandsTests
     }
 
     [Fact]
-    public void Grid_numbering_names_grids_in_order()
+    public void Grid_numbering_names_grids_in_order_over_names_other_grids_hold()
     {
         using var scope = new SettingsScope("SortMark");
-        var m = TestModel.FromXml("<Document><Element class='Grid' id='1' name='a' start='9,0,0' end='9,9,0'/><Element class='Grid' id='2' name='b' start='0,0,0' end='0,9,0'/>" +
-            "<Element class='Grid' id='3' name='c' start='0,8,0' end='9,8,0'/><Element class='Grid' id='4' name='d' start='0,1,0' end='9,1,0'/></Document>");
+        var m = TestModel.FromXml("<Document><Element class='Grid' id='1' name='1' start='9,0,0' end='9,9,0'/><Element class='Grid' id='2' name='2' start='0,0,0' end='0,9,0'/>" +
+            "<Element class='Grid' id='3' name='A' start='0,8,0' end='9,8,0'/><Element class='Grid' id='4' name='B' start='0,1,0' end='9,1,0'/></Document>");
         Run(m, "Grid Numbering");
         Assert.Equal(new[] { "2", "1", "B", "A" }, m.Doc.Elements.Select(e => e.Name));
     }

@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.Documentation.UI.ViewModels;
 using VelnoRex.Revit.FramingDimensioning.Common.Executors;
+using VelnoRex.Revit.SmartViews;
 using VelnoRex.Revit.SmartViews.ViewModels;
 using VelnoRex.Tests.Helpers;
 using VelnoRex.Utilities.AppDomainUtils;
@@ -74,7 +75,7 @@ public class ViewsMenuTests
         MenuHelper.Run(_views, "Update Multi-Element Views", _m.UiApp);
         var multi = View("SV-A, B");
         Assert.Equal((-3.5, -0.5), (multi.CropBox.Min.X, multi.CropBox.Max.X));
-        Assert.Equal(_a.Id.ToString(), TestModel.Param(multi, "SmartViews Multi-Element Ids"));
+        Assert.Equal(new[] { _a.Id }, SmartViewElements.Read(multi, true));
 
         MenuHelper.Run(_views, "Delete Single-Element Views", _m.UiApp);
         Assert.Equal(new[] { multi.Name }, _m.Doc.Elements.OfType<ViewSection>().Select(v => v.Name));

@@ -18,7 +18,7 @@ public class cClearPreviousSortDataFromElements : ExternalCommandBase
         var settings = SortMarkSettings.Load();
         var ids = uiApp.ActiveUIDocument.Selection.GetElementIds();
         var elements = ids.Count > 0
-            ? new FilteredElementCollector(doc, ids)
+            ? new FilteredElementCollector(doc, ids).WhereElementIsNotElementType()
             : new FilteredElementCollector(doc).WhereElementIsNotElementType();
         foreach (var parameter in elements.Select(e => e.LookupParameter(settings.MarkParameter)).Where(p => p != null))
         {

@@ -26,8 +26,15 @@ public class cQrBarcodeGenerator : ExternalCommandBase
             return Result.Failed;
         }
 
+        var ids = uiApp.ActiveUIDocument.Selection.GetElementIds();
+        if (ids.Count == 0)
+        {
+            TaskDialog.Show(GetType().Name, Localization.GetString("messageSelectElements", "Select the elements first."));
+            return Result.Cancelled;
+        }
+
         Directory.CreateDirectory(settings.ImagesFolder);
-        var marks = new FilteredElementCollector(doc, uiApp.ActiveUIDocument.Selection.GetElementIds())
+        var marks = new FilteredElementCollector(doc, ids).WhereElementIsNotElementType()
             .Select(e => e.LookupParameter(settings.MarkParameter)?.AsString())
             .Where(m => !string.IsNullOrEmpty(m));
         using (var generator = new QRCodeGenerator())

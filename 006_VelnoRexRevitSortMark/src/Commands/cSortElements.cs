@@ -1,3 +1,4 @@
+using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -14,7 +15,14 @@ public class cSortElements : ExternalCommandBase
     protected override Result Run(UIApplication uiApp, Document doc)
     {
         var settings = SortMarkSettings.Load();
-        var selection = new FilteredElementCollector(doc, uiApp.ActiveUIDocument.Selection.GetElementIds()).ToElements();
+        var ids = uiApp.ActiveUIDocument.Selection.GetElementIds();
+        if (ids.Count == 0)
+        {
+            TaskDialog.Show(GetType().Name, Localization.GetString("messageSelectElements", "Select the elements first."));
+            return Result.Cancelled;
+        }
+
+        var selection = new FilteredElementCollector(doc, ids).WhereElementIsNotElementType().ToElements();
         SortMarkElements.Number(selection, settings.MarkParameter, settings.Prefix, settings.StartNumber);
         return Result.Succeeded;
     }

@@ -33,7 +33,7 @@ public static class CreateMenu
         {
             application.CreateRibbonTab(tab);
         }
-        catch (System.ArgumentException)
+        catch (Autodesk.Revit.Exceptions.ArgumentException)
         {
             // The tab is there already: another add-in of the suite made it.
         }

@@ -44,8 +44,8 @@ namespace Autodesk.Revit.DB
         public IList<Parameter> GetParameters(string name) => _parameters.Where(p => p.Definition.Name == name).ToList();
         public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(BuiltInParameterName(parameter));
 
-        /// <summary>Adds a parameter to this element (the stand-in's counterpart of binding or family parameters).</summary>
-        public Parameter AddParameter(string name, StorageType storageType, object value = null)
+        /// <summary>Adds a parameter to this element (the stand-in's counterpart of binding or family parameters); not Revit API.</summary>
+        internal Parameter AddParameter(string name, StorageType storageType, object value = null)
         {
             var p = LookupParameter(name);
             if (p != null) return p;

@@ -81,6 +81,19 @@ namespace Autodesk.Revit.DB
     {
         public Grid() { Category = Category.Of(BuiltInCategory.OST_Grids); }
         public Curve Curve => (Location as LocationCurve)?.Curve;
+
+        /// <summary>A name another grid of the document holds is refused.</summary>
+        public override string Name
+        {
+            get => base.Name;
+            set
+            {
+                if (Document != null && Document.Elements.OfType<Grid>().Any(g => g != this && g.Name == value))
+                    throw new Exceptions.ArgumentException($"The name '{value}' is already in use by another grid.");
+                base.Name = value;
+            }
+        }
+
         public static Grid Create(Document document, Line line) =>
             document.AddElement(new Grid { Location = new LocationCurve(line), Name = NextName(document) });
         private static string NextName(Document doc) => (doc.Elements.OfType<Grid>().Count() + 1).ToString();

@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB
     public class FilteredElementCollector : IEnumerable<Element>
     {
         private IEnumerable<Element> _items;
+        private bool _filtered;
 
         public FilteredElementCollector(Document document)
         {
@@ -18,12 +19,13 @@ namespace Autodesk.Revit.DB
         /// <summary>The elements the view shows: not types, not owned by another view, not hidden in it, and inside its active crop box.</summary>
         public FilteredElementCollector(Document document, ElementId viewId)
         {
-            var view = document.GetElement(viewId) as View ?? throw new ArgumentException("viewId is not a view.");
+            var view = document.GetElement(viewId) as View ?? throw new Exceptions.ArgumentException("viewId is not a view.");
             _items = document.Elements.Where(e => view.Shows(e)).ToList();
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
         {
+            if (elementIds.Count == 0) throw new Exceptions.ArgumentException("The input elementIds is empty.");
             _items = elementIds.Select(document.GetElement).Where(e => e != null).ToList();
         }
 
@@ -37,14 +39,19 @@ namespace Autodesk.Revit.DB
         private FilteredElementCollector Where(Func<Element, bool> predicate)
         {
             _items = _items.Where(predicate).ToList();
+            _filtered = true;
             return this;
         }
 
-        public IList<Element> ToElements() => _items.ToList();
-        public ICollection<ElementId> ToElementIds() => _items.Select(e => e.Id).ToList();
-        public Element FirstElement() => _items.FirstOrDefault();
-        public ElementId FirstElementId() => _items.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-        public IEnumerator<Element> GetEnumerator() => _items.GetEnumerator();
+        /// <summary>The elements, which Revit hands out only once a filter is applied.</summary>
+        private IEnumerable<Element> Items => _filtered ? _items
+            : throw new Exceptions.InvalidOperationException("The collector does not have a filter applied. Extraction or iteration of elements is not permitted without a filter.");
+
+        public IList<Element> ToElements() => Items.ToList();
+        public ICollection<ElementId> ToElementIds() => Items.Select(e => e.Id).ToList();
+        public Element FirstElement() => Items.FirstOrDefault();
+        public ElementId FirstElementId() => Items.FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
+        public IEnumerator<Element> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -59,6 +66,13 @@ namespace Autodesk.Revit.DB
         private readonly Type _type;
         public ElementClassFilter(Type type) { _type = type; }
         public override bool PassesFilter(Element element) => _type.IsInstanceOfType(element);
+    }
+
+    public class LogicalOrFilter : ElementFilter
+    {
+        private readonly List<ElementFilter> _filters;
+        public LogicalOrFilter(IList<ElementFilter> filters) { _filters = filters.ToList(); }
+        public override bool PassesFilter(Element element) => _filters.Any(f => f.PassesFilter(element));
     }
 
     public class ElementIsElementTypeFilter : ElementFilter

@@ -209,17 +209,28 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.Exceptions
 {
-    public class ArgumentsInconsistentException : System.ArgumentException
+    /// <summary>The base of Revit's own exceptions, which do not derive from the System exceptions of the same names.</summary>
+    public class ApplicationException : System.ApplicationException
+    {
+        public ApplicationException(string message) : base(message) { }
+    }
+
+    public class ArgumentException : ApplicationException
+    {
+        public ArgumentException(string message) : base(message) { }
+    }
+
+    public class ArgumentsInconsistentException : ArgumentException
     {
         public ArgumentsInconsistentException(string message) : base(message) { }
     }
 
-    public class InvalidOperationException : System.InvalidOperationException
+    public class InvalidOperationException : ApplicationException
     {
         public InvalidOperationException(string message) : base(message) { }
     }
 
-    public class OperationCanceledException : System.OperationCanceledException
+    public class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException(string message) : base(message) { }
     }

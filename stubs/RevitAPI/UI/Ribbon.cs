@@ -22,7 +22,7 @@ namespace Autodesk.Revit.UI
 
         public void CreateRibbonTab(string tabName)
         {
-            if (_tabs.Contains(tabName)) throw new ArgumentException($"A tab named '{tabName}' already exists.");
+            if (_tabs.Contains(tabName)) throw new Exceptions.ArgumentException($"A tab named '{tabName}' already exists.");
             _tabs.Add(tabName);
         }
 
@@ -30,8 +30,8 @@ namespace Autodesk.Revit.UI
 
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
-            if (tabName != "Add-Ins" && !_tabs.Contains(tabName)) throw new ArgumentException($"No tab named '{tabName}'.");
-            if (Panels.Any(p => p.Tab == tabName && p.Name == panelName)) throw new ArgumentException($"A panel named '{panelName}' already exists.");
+            if (tabName != "Add-Ins" && !_tabs.Contains(tabName)) throw new Exceptions.ArgumentException($"No tab named '{tabName}'.");
+            if (Panels.Any(p => p.Tab == tabName && p.Name == panelName)) throw new Exceptions.ArgumentException($"A panel named '{panelName}' already exists.");
             var panel = new RibbonPanel(tabName, panelName);
             Panels.Add(panel);
             return panel;

@@ -33,7 +33,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Makes the document the active one (what opening a model in the host does).</summary>
         public UIDocument Activate(Document document)
         {
-            var previous = _active?.Document;
+            var previous = _active?.ActiveView;
             if (!Application.Documents.Contains(document)) Application.Documents.Add(document);
             _active = new UIDocument(document);
             ViewActivated?.Invoke(this, new ViewActivatedEventArgs(previous, document));
@@ -154,8 +154,8 @@ namespace Autodesk.Revit.UI.Events
 
     public class ViewActivatedEventArgs : EventArgs
     {
-        public ViewActivatedEventArgs(Document previous, Document current) { PreviousDocument = previous; Document = current; }
-        public Document PreviousDocument { get; }
+        internal ViewActivatedEventArgs(View previous, Document current) { PreviousActiveView = previous; Document = current; }
+        public View PreviousActiveView { get; }
         public Document Document { get; }
         public View CurrentActiveView => Document?.ActiveView;
     }

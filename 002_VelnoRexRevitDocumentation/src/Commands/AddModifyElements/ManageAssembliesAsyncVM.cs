@@ -3,6 +3,7 @@ using System.Linq;
 using Ac.Mui;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using VelnoRex.Common.Excecutors.Implementations;
 using VelnoRex.Revit.Documentation.UI.Views.SmartAssemblies;
 using VelnoRex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels;
 using VelnoRex.Revit.SmartAssemblies;
@@ -11,18 +12,18 @@ namespace VelnoRex.Revit.Documentation.Commands.AddModifyElements;
 
 /// <summary>
 /// The modeless list of the document's assemblies (name, configuration, member count); choosing a row selects that
-/// assembly in the model. Disposed is true while no list is open.
+/// assembly in the model, in the host's API context. Disposed is true while no list is open.
 /// </summary>
 public class ManageAssembliesAsyncVM : AsyncMainViewModel
 {
     private static bool _disposed = true;
-    private readonly UIApplication _uiApp;
+    private readonly ActionExecutor _actionExecutor;
     private ManageAssembliesRow _selected;
     private object _content;
 
     public ManageAssembliesAsyncVM(UIApplication uiApp)
     {
-        _uiApp = uiApp;
+        _actionExecutor = new ActionExecutor(uiApp);
         _disposed = false;
         Title = Localization.GetString("ManageAssemblies");
         Rows = new FilteredElementCollector(uiApp.ActiveUIDocument.Document).OfClass(typeof(AssemblyInstance)).Cast<AssemblyInstance>()
@@ -48,7 +49,7 @@ public class ManageAssembliesAsyncVM : AsyncMainViewModel
             _selected = value;
             if (value != null)
             {
-                _uiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { value.Id });
+                _actionExecutor.Execute(app => app.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { value.Id }));
             }
         }
     }

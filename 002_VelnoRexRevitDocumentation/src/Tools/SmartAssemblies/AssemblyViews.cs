@@ -135,6 +135,35 @@ public static class AssemblyViews
         }
     }
 
+    /// <summary>
+    /// Makes an assembly of each group of members and commits them, as Revit requires before a new assembly is worked
+    /// on; then, in a second transaction, records the configuration on each and creates its views and sheet.
+    /// </summary>
+    public static List<AssemblyInstance> Assemble(Document doc, IEnumerable<List<Element>> groups, AssemblyConfiguration configuration)
+    {
+        var assemblies = new List<AssemblyInstance>();
+        using (var transaction = new Transaction(doc, "Create Assemblies"))
+        {
+            transaction.Start();
+            assemblies.AddRange(groups.Select(g => AssemblyInstance.Create(doc, g.Select(e => e.Id).ToList(), g[0].Category.Id)));
+            transaction.Commit();
+        }
+
+        using (var transaction = new Transaction(doc, "Create Assembly Views"))
+        {
+            transaction.Start();
+            foreach (var assembly in assemblies)
+            {
+                Record(assembly, configuration);
+                Create(assembly);
+            }
+
+            transaction.Commit();
+        }
+
+        return assemblies;
+    }
+
     public static string ViewName(AssemblyViewKind kind)
     {
         return kind switch

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -12,19 +13,14 @@ namespace VelnoRex.Revit.SmartAssemblies.Commands;
 /// </summary>
 public class cAutoCreateAssembly : ExternalCommandBase
 {
-    protected override Result Run(UIApplication uiApp, Document doc)
+    public override Result StartExecute(UIApplication uiApp)
     {
+        var doc = uiApp.ActiveUIDocument.Document;
         var configuration = SmartAssembliesSettings.Load().Default;
         var elements = new FilteredElementCollector(doc).WhereElementIsNotElementType()
             .Where(e => e.Category != null && configuration.Categories.Contains(e.Category.BuiltInCategory) && e.AssemblyInstanceId == ElementId.InvalidElementId)
             .ToList();
-        foreach (var element in elements)
-        {
-            var assembly = AssemblyInstance.Create(doc, new[] { element.Id }, element.Category.Id);
-            AssemblyViews.Record(assembly, configuration);
-            AssemblyViews.Create(assembly);
-        }
-
+        AssemblyViews.Assemble(doc, elements.Select(e => new List<Element> { e }), configuration);
         return Result.Succeeded;
     }
 }

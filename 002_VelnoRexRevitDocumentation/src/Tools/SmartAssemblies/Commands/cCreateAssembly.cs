@@ -13,9 +13,10 @@ namespace VelnoRex.Revit.SmartAssemblies.Commands;
 /// </summary>
 public class cCreateAssembly : ExternalCommandBase
 {
-    protected override Result Run(UIApplication uiApp, Document doc)
+    public override Result StartExecute(UIApplication uiApp)
     {
         var uiDoc = uiApp.ActiveUIDocument;
+        var doc = uiDoc.Document;
         var members = uiDoc.Selection.GetElementIds().Select(doc.GetElement)
             .Where(e => e.Category != null && !(e is ElementType) && !(e is View) && !(e is AssemblyInstance) && !e.ViewSpecific
                         && e.AssemblyInstanceId == ElementId.InvalidElementId)
@@ -26,9 +27,7 @@ public class cCreateAssembly : ExternalCommandBase
             return Result.Cancelled;
         }
 
-        var assembly = AssemblyInstance.Create(doc, members.Select(e => e.Id).ToList(), members[0].Category.Id);
-        AssemblyViews.Record(assembly, SmartAssembliesSettings.Load().Default);
-        AssemblyViews.Create(assembly);
+        var assembly = AssemblyViews.Assemble(doc, new[] { members }, SmartAssembliesSettings.Load().Default)[0];
         uiDoc.Selection.SetElementIds(new[] { assembly.Id });
         return Result.Succeeded;
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ac.Mui;
@@ -26,8 +27,8 @@ public class cTransferProjectStandarts : ExternalCommandBase
         var template = uiApp.Application.OpenDocumentFile(path);
         try
         {
-            var present = new FilteredElementCollector(doc).Where(IsStandard).Select(Key).ToList();
-            var missing = new FilteredElementCollector(template).Where(e => IsStandard(e) && !present.Contains(Key(e))).Select(e => e.Id).ToList();
+            var present = new FilteredElementCollector(doc).WherePasses(StandardsFilter()).Where(IsStandard).Select(Key).ToList();
+            var missing = new FilteredElementCollector(template).WherePasses(StandardsFilter()).Where(e => IsStandard(e) && !present.Contains(Key(e))).Select(e => e.Id).ToList();
             if (missing.Count > 0)
             {
                 ElementTransformUtils.CopyElements(template, missing, doc, Transform.Identity, new CopyPasteOptions());
@@ -41,6 +42,14 @@ public class cTransferProjectStandarts : ExternalCommandBase
         }
 
         return Result.Succeeded;
+    }
+
+    private static ElementFilter StandardsFilter()
+    {
+        return new LogicalOrFilter(new List<ElementFilter>
+        {
+            new ElementClassFilter(typeof(View)), new ElementIsElementTypeFilter(), new ElementClassFilter(typeof(GraphicsStyle)),
+        });
     }
 
     private static bool IsStandard(Element e)

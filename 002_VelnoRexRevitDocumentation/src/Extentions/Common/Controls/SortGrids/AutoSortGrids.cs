@@ -29,16 +29,29 @@ namespace VelnoRex.Revit.Extentions.Common.Controls.SortGrids
         {
             var grids = new FilteredElementCollector(doc).OfClass(typeof(Grid)).Cast<Grid>().Where(g => g.Curve is Line).ToList();
             bool Vertical(Grid g) => System.Math.Abs(((Line)g.Curve).Direction.Y) > System.Math.Abs(((Line)g.Curve).Direction.X);
+            var names = new Dictionary<Grid, string>();
             var number = 1;
             foreach (var grid in grids.Where(Vertical).OrderBy(g => g.Curve.GetEndPoint(0).X))
             {
-                grid.Name = (number++).ToString();
+                names[grid] = (number++).ToString();
             }
 
             number = 0;
             foreach (var grid in grids.Where(g => !Vertical(g)).OrderBy(g => g.Curve.GetEndPoint(0).Y))
             {
-                grid.Name = Letters(number++);
+                names[grid] = Letters(number++);
+            }
+
+            // A grid may not take a name another grid holds: the grids to rename pass through unique names first.
+            var renamed = names.Where(pair => pair.Key.Name != pair.Value).ToList();
+            foreach (var pair in renamed)
+            {
+                pair.Key.Name = pair.Key.UniqueId;
+            }
+
+            foreach (var pair in renamed)
+            {
+                pair.Key.Name = pair.Value;
             }
         }
 

@@ -15,6 +15,7 @@ public class cGenerateSelectedRebarImage : RebarImagesCommandBase
 {
     protected override IEnumerable<Rebar> GetRebars(UIApplication uiApp, Document doc)
     {
-        return new FilteredElementCollector(doc, uiApp.ActiveUIDocument.Selection.GetElementIds()).OfClass(typeof(Rebar)).Cast<Rebar>();
+        var ids = uiApp.ActiveUIDocument.Selection.GetElementIds();
+        return ids.Count == 0 ? Enumerable.Empty<Rebar>() : new FilteredElementCollector(doc, ids).OfClass(typeof(Rebar)).Cast<Rebar>();
     }
 }
