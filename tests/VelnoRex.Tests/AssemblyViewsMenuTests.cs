@@ -168,10 +168,11 @@ public class AssemblyViewsMenuTests
     }
 
     [Fact]
-    public void Dynamic_update_recreates_views_of_a_moved_member_only_while_on()
+    public void Dynamic_update_recreates_views_when_a_member_moves_or_the_membership_changes_only_while_on()
     {
         using var s = new SettingsScope(null);
-        var m = TwoWalls(out var a, out _);
+        var m = TwoWalls(out var a, out var b);
+        var c = m.Add(new Wall { Location = new LocationCurve(Line.CreateBound(new XYZ(0, 6, 0), new XYZ(10, 6, 0))) });
         Run(m, "Create Assemblies");
         var asm = m.Doc.Elements.OfType<AssemblyInstance>().Single();
         var update = new DynamicUpdateViewModel(m.UiApp.ActiveAddInId) { IsOn = true };
@@ -182,6 +183,9 @@ public class AssemblyViewsMenuTests
             var after = Ids(asm);
             Assert.Equal(4, after.Count);
             Assert.Empty(after.Intersect(before));
+            m.Run(() => asm.SetMemberIds(new[] { a.Id, b.Id, c.Id }));
+            Assert.Empty(Ids(asm).Intersect(after));
+            after = Ids(asm);
             update.IsOn = false;
             m.Run(() => a.Location.Move(new XYZ(0, 1, 0)));
             Assert.Equal(after, Ids(asm));

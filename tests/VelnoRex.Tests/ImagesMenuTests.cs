@@ -87,7 +87,7 @@ public class ImagesMenuTests
         Run("QR Barcode Generator", 9, 2);
 
         Assert.Equal(new[] { "3.png", "R1.png" }, Files(rebarFolder));
-        Assert.Equal(new[] { "B9.png", "R1.png" }, Files(qrFolder));
+        Assert.Equal(new[] { "B9_QR.png", "R1_QR.png" }, Files(qrFolder));
     }
 
     [Fact]
@@ -99,6 +99,6 @@ public class ImagesMenuTests
         ConfigureImagesPaths.Save(folder);
         Run("QR Barcode Generator", 9);
 
-        Assert.Equal(new[] { "B9.png" }, Files(folder));
+        Assert.Equal(new[] { "B9_QR.png" }, Files(folder));
     }
 }

@@ -22,12 +22,16 @@ namespace VelnoRex.Tests;
 [Collection("AppDomain")]
 public class SmartTagsMenuTests
 {
-    /// <summary>Plan view 1; doors 10 and 11, door 12 tagged by 20; link 30 (turned 90 degrees, moved 100 along X) holding door 5 at 1,0.</summary>
+    /// <summary>
+    /// Plan view 1 cropped to x -1..101, y -1..12; doors 10 and 11, door 12 tagged by 20; link 30 (turned 90 degrees, moved 100
+    /// along X) holding door 5 at 1,0 and door 6 at 50,0, which lies outside the crop.
+    /// </summary>
     private static TestModel Model(bool linkLoaded = true)
     {
         var folder = TestModel.TempFolder();
-        if (linkLoaded) File.WriteAllText(Path.Combine(folder, "other.xml"), "<Document><Element class='FamilyInstance' id='5' category='Doors' point='1,0,0'/></Document>");
-        return TestModel.FromXml("<Document><Element class='ViewPlan' id='1' name='L1'/><Element class='FamilySymbol' id='3' name='Door Tag' category='Door Tags'/>" +
+        if (linkLoaded) File.WriteAllText(Path.Combine(folder, "other.xml"), "<Document><Element class='FamilyInstance' id='5' category='Doors' point='1,0,0'/>" +
+            "<Element class='FamilyInstance' id='6' category='Doors' point='50,0,0'/></Document>");
+        return TestModel.FromXml("<Document><Element class='ViewPlan' id='1' name='L1' cropActive='true'><CropBox min='-1,-1,0' max='101,12,0'/></Element><Element class='FamilySymbol' id='3' name='Door Tag' category='Door Tags'/>" +
             "<Element class='FamilyInstance' id='10' category='Doors' point='0,0,0'/><Element class='FamilyInstance' id='11' category='Doors' point='5,0,0'/>" +
             "<Element class='FamilyInstance' id='12' category='Doors' point='9,9,0'/><Element class='IndependentTag' id='20' ownerView='1' tagged='12'/>" +
             "<Element class='RevitLinkInstance' id='30' name='other.xml : 1' path='other.xml' offset='100,0,0' linkRotation='1.5707963267949'/></Document>", folder);
@@ -45,7 +49,7 @@ public class SmartTagsMenuTests
     }
 
     [Fact]
-    public void Tag_elements_tags_the_untagged_doors_of_the_view_and_of_the_link_once()
+    public void Tag_elements_tags_the_untagged_doors_of_the_view_and_of_the_link_inside_the_view_once()
     {
         using var scope = new SettingsScope(null);
         var m = Model();

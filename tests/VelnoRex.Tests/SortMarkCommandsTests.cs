@@ -139,10 +139,10 @@ public class SortMarkCommandsTests
         new SortMarkSettings { ImagesFolder = folder }.Save();
         var m = Model(Inst(10, "Doors", "sel='1'", "Mark=D1"), Inst(11, "Doors", "sel='1'", "Mark=D2"), Inst(12, "Doors", "", "Mark=D3"));
         Assert.Equal(Result.Succeeded, new cQrBarcodeGenerator().Start(m.UiApp, () => SetSortMarkPath()));
-        Assert.Equal(new[] { "D1.png", "D2.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
-        var d1 = File.ReadAllBytes(Path.Combine(folder, "D1.png"));
+        Assert.Equal(new[] { "D1_QR.png", "D2_QR.png" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+        var d1 = File.ReadAllBytes(Path.Combine(folder, "D1_QR.png"));
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, d1.Take(4));
-        Assert.NotEqual(d1, File.ReadAllBytes(Path.Combine(folder, "D2.png")));
+        Assert.NotEqual(d1, File.ReadAllBytes(Path.Combine(folder, "D2_QR.png")));
     }
 
     [Fact]

@@ -13,7 +13,8 @@ using VelnoRex.Revit.SortMark.Settings;
 namespace VelnoRex.Revit.SortMark.Commands;
 
 /// <summary>
-/// Saves a QR code of each selected element's mark as a PNG named after the mark, in the settings' images folder.
+/// Saves a QR code of each selected element's mark as a PNG named after the mark with a "_QR" suffix (so a rebar image
+/// named after the same mark stays), in the settings' images folder.
 /// </summary>
 public class cQrBarcodeGenerator : ExternalCommandBase
 {
@@ -41,7 +42,7 @@ public class cQrBarcodeGenerator : ExternalCommandBase
         {
             foreach (var mark in marks)
             {
-                var fileName = string.Concat(mark.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + ".png";
+                var fileName = string.Concat(mark.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + "_QR.png";
                 using (var data = generator.CreateQrCode(mark, QRCodeGenerator.ECCLevel.Q))
                 using (var code = new QRCode(data))
                 using (var image = code.GetGraphic(10))

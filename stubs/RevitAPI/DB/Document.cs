@@ -25,7 +25,8 @@ namespace Autodesk.Revit.DB
         public Application Application { get; internal set; }
         public string Title { get; set; }
         public string PathName { get; internal set; } = "";
-        public Guid Guid { get; } = Guid.NewGuid();
+        /// <summary>The document's own id, kept in the model file, on which its elements' UniqueIds rest (not Revit API).</summary>
+        internal Guid Guid { get; private set; } = Guid.NewGuid();
         public bool IsFamilyDocument => false;
         public bool IsLinked { get; internal set; }
         public bool IsModifiable => _transaction != null;
@@ -137,7 +138,7 @@ namespace Autodesk.Revit.DB
 
         public XElement ToXml()
         {
-            var root = new XElement("Document", new XAttribute("title", Title));
+            var root = new XElement("Document", new XAttribute("title", Title), new XAttribute("guid", Guid));
             foreach (var e in _elements)
             {
                 var x = new XElement("Element", new XAttribute("class", e.GetType().Name), new XAttribute("id", e.Id.Value));
@@ -162,6 +163,7 @@ namespace Autodesk.Revit.DB
         {
             _elements.Clear(); _byId.Clear(); InitialSelection.Clear(); QueuedPicks.Clear();
             Title = (string)root.Attribute("title") ?? Title;
+            Guid = (Guid?)root.Attribute("guid") ?? Guid;
             var pairs = new List<(Element, XElement)>();
             foreach (var x in root.Elements("Element"))
             {

@@ -23,6 +23,14 @@ namespace Autodesk.Revit.DB
             _items = document.Elements.Where(e => view.Shows(e)).ToList();
         }
 
+        /// <summary>The elements of the link's model that the host document's view shows, placed by the link's transform.</summary>
+        public FilteredElementCollector(Document hostDocument, ElementId viewId, ElementId linkId)
+        {
+            var view = hostDocument.GetElement(viewId) as View ?? throw new Exceptions.ArgumentException("viewId is not a view.");
+            var link = hostDocument.GetElement(linkId) as RevitLinkInstance ?? throw new Exceptions.ArgumentException("linkId is not a link instance.");
+            _items = link.GetLinkDocument().Elements.Where(e => view.Shows(e, link.GetTotalTransform())).ToList();
+        }
+
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
         {
             if (elementIds.Count == 0) throw new Exceptions.ArgumentException("The input elementIds is empty.");

@@ -49,18 +49,21 @@ namespace Autodesk.Revit.DB
         public void UnhideElements(ICollection<ElementId> ids) { foreach (var id in ids) HiddenElementIds.Remove(id); Touch(); }
         internal override bool DependsOnAny(HashSet<ElementId> ids) => base.DependsOnAny(ids) || ids.Contains(AssociatedAssemblyInstanceId);
 
-        /// <summary>Whether the view shows the element: no type, not owned by another view, not hidden, and in the active crop box.</summary>
-        internal bool Shows(Element e)
+        /// <summary>
+        /// Whether the view shows the element: no type, not owned by another view, not hidden, and in the active crop box;
+        /// a linked model's element (placement: the link's transform) also when it is no view's own.
+        /// </summary>
+        internal bool Shows(Element e, Transform placement = null)
         {
-            if (e is ElementType || e is View || HiddenElementIds.Contains(e.Id)) return false;
-            if (e.ViewSpecific) return e.OwnerViewId == Id;
+            if (e is ElementType || e is View || placement == null && HiddenElementIds.Contains(e.Id)) return false;
+            if (e.ViewSpecific) return placement == null && e.OwnerViewId == Id;
             if (this is ViewSheet || ViewType == ViewType.DraftingView || ViewType == ViewType.Legend) return false;
             if (!CropBoxActive || _cropBox == null) return true;
             var box = e.get_BoundingBox(null);
             if (box == null) return true;
             var inv = _cropBox.Transform.Inverse;
             var corners = new[] { box.Min, box.Max, new XYZ(box.Min.X, box.Max.Y, box.Min.Z), new XYZ(box.Max.X, box.Min.Y, box.Max.Z) }
-                .Select(inv.OfPoint).ToList();
+                .Select(p => inv.OfPoint(placement?.OfPoint(p) ?? p)).ToList();
             bool Overlap(Func<XYZ, double> c, double min, double max) => corners.Max(c) >= min - 1e-9 && corners.Min(c) <= max + 1e-9;
             return Overlap(p => p.X, _cropBox.Min.X, _cropBox.Max.X) && Overlap(p => p.Y, _cropBox.Min.Y, _cropBox.Max.Y) &&
                    (ViewType == ViewType.FloorPlan || ViewType == ViewType.ThreeD || Overlap(p => p.Z, _cropBox.Min.Z, _cropBox.Max.Z));
@@ -162,10 +165,12 @@ namespace Autodesk.Revit.DB
             set { base.Name = value; AddParameter("Sheet Name", StorageType.String).Set(value); }
         }
 
+        /// <summary>A new sheet, numbered with the first number no other sheet has.</summary>
         public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
         {
             var sheet = document.AddElement(new ViewSheet());
-            var n = document.Elements.OfType<ViewSheet>().Count();
+            var n = 1;
+            while (document.Elements.OfType<ViewSheet>().Any(s => s.SheetNumber == "A" + n.ToString("000"))) n++;
             sheet.SheetNumber = "A" + n.ToString("000");
             sheet.Name = "Unnamed";
             return sheet;

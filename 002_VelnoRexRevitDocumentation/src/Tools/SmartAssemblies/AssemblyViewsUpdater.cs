@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 namespace VelnoRex.Revit.SmartAssemblies;
 
 /// <summary>
-/// The dynamic update: recreates the views of each assembly whose members changed.
+/// The dynamic update: recreates the views of each assembly whose members, or whose membership, changed.
 /// </summary>
 public class AssemblyViewsUpdater : IUpdater
 {
@@ -21,7 +21,7 @@ public class AssemblyViewsUpdater : IUpdater
     {
         var doc = data.GetDocument();
         var assemblies = data.GetModifiedElementIds().Select(doc.GetElement)
-            .Select(e => doc.GetElement(e.AssemblyInstanceId)).OfType<AssemblyInstance>().Distinct().ToList();
+            .Select(e => e as AssemblyInstance ?? doc.GetElement(e.AssemblyInstanceId)).OfType<AssemblyInstance>().Distinct().ToList();
         foreach (var assembly in assemblies)
         {
             AssemblyViews.Create(assembly);

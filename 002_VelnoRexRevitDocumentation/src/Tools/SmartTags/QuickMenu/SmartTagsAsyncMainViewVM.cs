@@ -21,7 +21,7 @@ public static class SmartTagsAsyncMainViewVM
         var configuration = SmartTagsInitializer.Configuration;
         var elements = new FilteredElementCollector(doc, uiDoc.ActiveView.Id).WhereElementIsNotElementType().Select(e => new ElementOrLinkedElement(e))
             .Concat(LinkedFilesConfig.GetValidLinkedDocumentInstances(doc).Where(configuration.IsActive).SelectMany(link =>
-                new FilteredElementCollector(link.GetLinkDocument()).WhereElementIsNotElementType().Select(e => new ElementOrLinkedElement(e, link))));
+                new FilteredElementCollector(doc, uiDoc.ActiveView.Id, link.Id).WhereElementIsNotElementType().Select(e => new ElementOrLinkedElement(e, link))));
         using (var transaction = new Transaction(doc, "Tag Elements"))
         {
             transaction.Start();
