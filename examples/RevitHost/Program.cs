@@ -58,8 +58,16 @@ public static class Program
             {
                 Console.WriteLine("No ribbon button or menu entry of that name.");
             }
+
+            // The host is idle between commands: it raises Idling and handles the messages of the windows open.
+            uiApp.RaiseIdling();
+            if (System.Windows.Forms.Application.OpenForms.Count > 0)
+            {
+                System.Windows.Forms.Application.DoEvents();
+            }
         }
 
+        Console.WriteLine($"Idling subscribers: {uiApp.IdlingSubscriberCount}");
         PrintDocument(uiApp.ActiveUIDocument.Document);
 
         foreach (var addIn in addIns)

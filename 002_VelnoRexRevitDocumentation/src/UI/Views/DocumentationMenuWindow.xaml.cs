@@ -1,4 +1,5 @@
 using System.Windows;
+using VelnoRex.Common.Excecutors.Implementations;
 using VelnoRex.Revit.Documentation.Core;
 using VelnoRex.Revit.Documentation.UI.ViewModels;
 
@@ -6,17 +7,20 @@ namespace VelnoRex.Revit.Documentation.UI.Views;
 
 public partial class DocumentationMenuWindow : Window
 {
-    private readonly DocumentationMenuViewModel _viewModel;
+    private readonly ActionExecutor _actionExecutor;
 
     public DocumentationMenuWindow(DocumentationMenuViewModel viewModel)
     {
-        _viewModel = viewModel;
+        _actionExecutor = new ActionExecutor(viewModel.UiApp);
         DataContext = viewModel;
         InitializeComponent();
     }
 
+    /// <summary>
+    /// Runs the entry's action through an external event, so it runs in the host's API context while the window stays open.
+    /// </summary>
     private void OnTaskActionClick(object sender, RoutedEventArgs e)
     {
-        ((TaskAction)((FrameworkElement)sender).DataContext).Action(_viewModel.UiApp);
+        _actionExecutor.Execute(((TaskAction)((FrameworkElement)sender).DataContext).Action);
     }
 }
