@@ -93,10 +93,6 @@ namespace Autodesk.Revit.DB
                 base.Name = value;
             }
         }
-
-        public static Grid Create(Document document, Line line) =>
-            document.AddElement(new Grid { Location = new LocationCurve(line), Name = NextName(document) });
-        private static string NextName(Document doc) => (doc.Elements.OfType<Grid>().Count() + 1).ToString();
     }
 
     public class Level : DatumPlane

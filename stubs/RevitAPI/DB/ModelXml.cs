@@ -7,7 +7,7 @@ using System.Xml.Linq;
 namespace Autodesk.Revit.DB
 {
     /// <summary>
-    /// The model file: &lt;Document title=".."&gt; holding &lt;Element class=".." id=".." name=".." category=".."
+    /// The model file: &lt;Document title=".." guid=".."&gt; holding &lt;Element class=".." id=".." name=".." category=".."
     /// type=".." point="x,y,z" | start=".." end=".."&gt; with &lt;Parameter name value storage/&gt; children,
     /// then &lt;Selection ids="1 2"/&gt; and &lt;Pick id=".."/&gt; entries the host hands out to PickObject.
     /// </summary>
