@@ -287,10 +287,10 @@ namespace VelnoRex.Utilities.AppDomainUtils
         public static string GetFileNameInFolder(string FileName, string Folder, FileExistsAction fileExistsAction)
         {
             var path = Folder;
-            if (!Directory.Exists(path))
+            if (!Directory.Exists(path + @"\" + FileName.Substring(0, FileName.LastIndexOf('\\') + 1)))
             {
-                // The subfolders are created only when Folder itself is missing. If Folder already
-                // exists, missing subfolders of FileName are not created here.
+                // Folder and the subfolders of FileName are created when the file's own folder is
+                // missing.
                 var paths = FileName.Split('\\');
 
                 var pp = Folder;
@@ -332,7 +332,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
                                                   Path.GetExtension(FileName);
 
 
-                                fileFullName = Path.Combine(path, newFileName);
+                                fileFullName = Path.Combine(path, Path.GetDirectoryName(FileName), newFileName);
                                 x++;
                             } while (File.Exists(fileFullName));
                         }
@@ -347,7 +347,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
                                               Path.GetExtension(FileName);
 
 
-                            fileFullName = Path.Combine(path, newFileName);
+                            fileFullName = Path.Combine(path, Path.GetDirectoryName(FileName), newFileName);
                             i++;
                         } while (File.Exists(fileFullName));
 
@@ -743,7 +743,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
                 return null;
             }
-            catch (Exception)
+            catch (Exception) when (catchExceptions)
             {
                 return null;
             }

@@ -235,9 +235,9 @@ namespace VelnoRex.Utilities.AppDomainUtils
             try
             {
                 var url = GetHelpUrl();
-                // GetValue falls back to an empty string rather than null, so an empty URL still
-                // reaches OpenLink, and any error there is swallowed.
-                if (url != null) HttpLinkLauncher.OpenLink(url);
+                // GetValue falls back to an empty string rather than null, so an empty URL opens
+                // nothing.
+                if (!string.IsNullOrEmpty(url)) HttpLinkLauncher.OpenLink(url);
             }
             catch (Exception)
             {

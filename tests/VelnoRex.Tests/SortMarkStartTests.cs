@@ -136,5 +136,9 @@ public class SortMarkStartTests
         var kept = ApplicationData.GetFileName("a.xml", ApplicationData.FileExistsAction.DeleteOrAddIndex);
         Assert.EndsWith("a.xml", kept);
         Assert.False(File.Exists(kept));
+
+        var folder = Path.GetDirectoryName(plain.Replace('\\', '/'));
+        File.WriteAllText(ApplicationData.GetFileNameInFolder(@"sub\a.xml", folder, ApplicationData.FileExistsAction.None), "");
+        Assert.Equal(Path.Combine(folder, "sub", "a1.xml"), ApplicationData.GetFileNameInFolder("sub/a.xml", folder, ApplicationData.FileExistsAction.AddIndex));
     }
 }

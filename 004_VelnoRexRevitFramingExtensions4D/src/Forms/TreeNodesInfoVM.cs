@@ -89,7 +89,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
         #region public TreeNodeInfoVM WindowFraming
 
         private TreeNodeInfoVM _windowFraming = new TreeNodeInfoVM(
-            FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""), "pack://application:,,,/VelnoRex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png", "WindowFraming", "pack://application:,,,/VelnoRex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png");
+            FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""), "pack://application:,,,/VelnoRex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Window_Framing.png", "WindowFraming", "OpeningFrame");
 
         public TreeNodeInfoVM WindowFraming
         {
@@ -381,12 +381,8 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
                 _nogging.PreviewResourceImage = "Bridging";
                 _nogging2.ResourceImage = "pack://application:,,,/VelnoRex.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\Tree\\Bridging.png";
                 _nogging2.TAG = "Nogging";
+                _nogging2.PreviewResourceImage = "Bridging";
             }
-
-
-            // Set for every material, so Nogging2 always starts with the "Bridging" preview, not
-            // only for steel.
-            _nogging2.PreviewResourceImage = "Bridging";
 
             // Runs after the steel block, so on floors and roofs these icons replace the steel
             // bridging icons.

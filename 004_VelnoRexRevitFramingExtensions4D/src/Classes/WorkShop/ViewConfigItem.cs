@@ -66,9 +66,13 @@ namespace VelnoRex.Revit.FramingExtensions4D.Classes.WorkShop
             }
             catch
             {
-
+                if (addErrorsToLog)
+                {
+                    AssemblyErrorLoger.Log(ReportItemType.ModelError, view, string.Format(Resources.ML.SmartAssembliesML.GetString(Resources.ML.SmartAssemblies.warnSettingAssemblyViewNameFailed), viewNamePrefix + name));
+                }
+                return false;
             }
-            // True is also returned for a null view, a blank name, or any swallowed exception.
+            // True is also returned for a null view or a blank name.
             return true;
         }
     }

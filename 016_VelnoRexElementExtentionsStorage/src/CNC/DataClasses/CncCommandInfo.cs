@@ -39,13 +39,13 @@ namespace VelnoRex.ElementExtentions.StorageClasses.CNC.DataClasses
         }
 
         /// <summary>
-        /// Setters assign directly, with no validation.
+        /// Setters assign directly, with no validation, and raise PropertyChanged.
         /// </summary>
-        public CncCommand Command { get => command; set => command = value; }
-        public string CommandCode { get => commandCode; set => commandCode = value; }
-        public double DimensionFromStartEnd { get => dimensionFromStartEnd; set => dimensionFromStartEnd = value; }
-        public double CommandTolerance { get => commandTolerance; set => commandTolerance = value; }
-        public double CommandLength { get => commandLength; set => commandLength = value; }
+        public CncCommand Command { get => command; set { command = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Command))); } }
+        public string CommandCode { get => commandCode; set { commandCode = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(CommandCode))); } }
+        public double DimensionFromStartEnd { get => dimensionFromStartEnd; set { dimensionFromStartEnd = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(DimensionFromStartEnd))); } }
+        public double CommandTolerance { get => commandTolerance; set { commandTolerance = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(CommandTolerance))); } }
+        public double CommandLength { get => commandLength; set { commandLength = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(CommandLength))); } }
 
         #endregion Public Properties
 

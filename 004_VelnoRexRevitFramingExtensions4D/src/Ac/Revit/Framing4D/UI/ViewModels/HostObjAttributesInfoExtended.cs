@@ -8,7 +8,8 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
 {
     public class HostObjAttributesInfoExtended : HostObjAttributesInfoBase
     {
-      
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
 
         public HostObjAttributesInfoExtended()
         {
@@ -46,13 +47,21 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
         {
             CurtainWallCenterlineIsInCoreLayer = curtainWallCenterlineIsInCoreLayer;
             FrameHostType = frameHostType;
-            var thumbNail = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
+            using var thumbNail = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
             // Types without a preview image leave PreviewImage null.
             if (thumbNail != null)
             {
-                PreviewImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                    thumbNail.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty,
-                    System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                var hBitmap = thumbNail.GetHbitmap();
+                try
+                {
+                    PreviewImage = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                        hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty,
+                        System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
             }
         }
         /// <summary>
