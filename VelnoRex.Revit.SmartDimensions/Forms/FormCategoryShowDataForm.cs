@@ -17,7 +17,7 @@ public partial class FormCategoryShowDataForm : System.Windows.Forms.Form
     /// along the dimension line. Its parameter order differs from the called method, so the
     /// arguments are reordered below.
     /// </summary>
-    private void TryDoSomething(Wall theOneWall, 
+    private void FindWallEndsOrConnectingWallsOuterFaces(Wall theOneWall, 
         List<Wall> joinedWalls, DimensionedElement dimTheOneWall, XYZ oneStart, 
         List<DimensionedElement> dimensionElements, Line myLine, XYZ oneEnd, 
                 List<Wall> masterWalls)
