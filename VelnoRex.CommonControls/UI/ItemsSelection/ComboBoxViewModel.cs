@@ -10,15 +10,15 @@ namespace VelnoRex.CommonControls.UI.ItemsSelection
     /// </summary>
     public class ComboBoxViewModel<T> : ViewModelBaseWithUIValidation
     {
-        private DisplayModel<T> _selectItem;
+        private DisplayModel<T> _selectedItem;
         private ObservableCollection<DisplayModel<T>> _availableItems = new();
 
         public DisplayModel<T> SelectedItem
         {
-            get { return _selectItem; }
+            get { return _selectedItem; }
             set
             {
-                SetProperty(ref _selectItem, value);
+                SetProperty(ref _selectedItem, value);
             }
         }
 
