@@ -11,11 +11,11 @@ namespace VelnoRex.ElementExtentions.StorageClasses {
         }
 
         public InsertedElementDataItem AddItem(Element RelatedElement, Element InsertedElement) {
-            InsertedElementDataItem line = new InsertedElementDataItem();
-            line.RelatedElement = RelatedElement;
-            line.InsertedElement = InsertedElement;
-            AddItem(line);
-            return line;
+            InsertedElementDataItem item = new InsertedElementDataItem();
+            item.RelatedElement = RelatedElement;
+            item.InsertedElement = InsertedElement;
+            AddItem(item);
+            return item;
         }
 
         public void AddItem(InsertedElementDataItem item) {

@@ -22,7 +22,6 @@ namespace VelnoRex.ElementExtentions.StorageClasses.CNC.DataClasses
         /// </summary>
         public CncCommandInfo()
         {
-            ;
         }
 
         /// <summary>
