@@ -11,7 +11,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig
         private bool _back;
         private bool _front = true;
         private bool _side = true;
-        private bool _isMainGeomentryFrontEnabled = true;
+        private bool _isMainGeomentryFrontReadOnly = true;
 
         public VisibilityVM()
         {
@@ -76,10 +76,10 @@ namespace VelnoRex.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig
         [XmlIgnore]
         public bool IsMainGeomentryFrontReadOnly
         {
-            get => _isMainGeomentryFrontEnabled;
+            get => _isMainGeomentryFrontReadOnly;
             set
             {
-                _isMainGeomentryFrontEnabled = value; OnPropertyChanged(nameof(IsMainGeomentryFrontReadOnly));
+                _isMainGeomentryFrontReadOnly = value; OnPropertyChanged(nameof(IsMainGeomentryFrontReadOnly));
             }
         }
 
