@@ -17,11 +17,11 @@ namespace VelnoRex.Revit.FramingExtensions4D.Classes.WorkShop
                     if (tryToSetOtherNameIfFailedToSetPassedOne)
                     {
                         string newName = name;
-                        string judgeStr = newName;
+                        string baseName = newName;
                         // Trailing digits are stripped so variants replace an existing number
                         // rather than extend it, e.g. "Plan3" is retried as "Plan 1", "Plan 2".
-                        while (judgeStr.Length > 0 && char.IsDigit(judgeStr[judgeStr.Length - 1]))
-                            judgeStr = judgeStr.Substring(0, judgeStr.Length - 1);
+                        while (baseName.Length > 0 && char.IsDigit(baseName[baseName.Length - 1]))
+                            baseName = baseName.Substring(0, baseName.Length - 1);
                         // There are at most fifty attempts; the variant built on the fiftieth pass
                         // is never tried.
                         for (int i = 1; i <= 50; i++)
@@ -34,10 +34,10 @@ namespace VelnoRex.Revit.FramingExtensions4D.Classes.WorkShop
                                 else
                                 {
                                     //Add delimiter before artificial '_1', '_2', '_3' iterator
-                                    if (judgeStr.Length == 0 || judgeStr[judgeStr.Length - 1] != ' ')
-                                        judgeStr = judgeStr + " ";
+                                    if (baseName.Length == 0 || baseName[baseName.Length - 1] != ' ')
+                                        baseName = baseName + " ";
 
-                                    newName = judgeStr + i.ToString();
+                                    newName = baseName + i.ToString();
                                 }
                             }
                             catch
