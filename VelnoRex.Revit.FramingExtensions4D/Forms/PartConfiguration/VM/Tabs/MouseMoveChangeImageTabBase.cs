@@ -36,9 +36,9 @@ SetPrimaryImage("");
 /// With a suffix the name becomes BaseImageName + "_3D_" + suffix + ".png"; a blank suffix gives
 /// BaseImageName + "_3D.png".
 /// </summary>
-private void SetSecondaryImage(string parameter) {
-if(!string.IsNullOrWhiteSpace(parameter)) {
-TabOutterImage = GetBaseImagePath() + BaseImageName + "_3D_" + parameter + ".png";
+private void SetSecondaryImage(string imageSuffix) {
+if(!string.IsNullOrWhiteSpace(imageSuffix)) {
+TabOutterImage = GetBaseImagePath() + BaseImageName + "_3D_" + imageSuffix + ".png";
 }
 else {
 TabOutterImage = GetBaseImagePath() + BaseImageName + "_3D.png";
@@ -88,9 +88,9 @@ return BaseImagePath;
 /// <summary>
 /// Same naming as the secondary picture, with "_2D" in place of "_3D".
 /// </summary>
-private void SetPrimaryImage(string parameter) {
-if(!string.IsNullOrWhiteSpace(parameter)) {
-TabInnerImage = GetBaseImagePath() + BaseImageName + "_2D_" + parameter + ".png";
+private void SetPrimaryImage(string imageSuffix) {
+if(!string.IsNullOrWhiteSpace(imageSuffix)) {
+TabInnerImage = GetBaseImagePath() + BaseImageName + "_2D_" + imageSuffix + ".png";
 }
 else {
 TabInnerImage = GetBaseImagePath() + BaseImageName + "_2D.png";
@@ -129,17 +129,17 @@ set { _mouseLeaveCommand = value; }
 private void MouseEnter(object param) {
 try {
 if(param != null) {
-var button = param as UiGroupCaption;
-if(button != null) {
-if(!string.IsNullOrWhiteSpace(button.DisplayImage)) {
-SetPrimaryImage(button.DisplayImage);
+var caption = param as UiGroupCaption;
+if(caption != null) {
+if(!string.IsNullOrWhiteSpace(caption.DisplayImage)) {
+SetPrimaryImage(caption.DisplayImage);
 }
 else {
 SetPrimaryImage("");
 }
 
-if(!string.IsNullOrWhiteSpace(button.DisplayImageSecondary)) {
-SetSecondaryImage(button.DisplayImageSecondary);
+if(!string.IsNullOrWhiteSpace(caption.DisplayImageSecondary)) {
+SetSecondaryImage(caption.DisplayImageSecondary);
 }
 else {
 SetSecondaryImage("");
