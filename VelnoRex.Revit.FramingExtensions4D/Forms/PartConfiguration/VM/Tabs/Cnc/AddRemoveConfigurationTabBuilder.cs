@@ -63,7 +63,7 @@ return this;
 /// values. Neither action is required; null is passed through to the base as is.
 /// </summary>
 public TreeViewTabProviderWithAddRemove Build() {
-var provider = new TreeViewTabProviderWithAddRemove(_addTabAction, _removeTabAction) {
+return new TreeViewTabProviderWithAddRemove(_addTabAction, _removeTabAction) {
 TAG = _tagName,
 DisplayName = _displayName,
 TabInnerImage = _tabInnerImage,
@@ -71,7 +71,6 @@ TabOutterImageVisible = _tabOutterImageVisible,
 GroupBoxDisplayName = _groupBoxDisplayName,
 Data = _dataContext
 };
-return provider;
 }
 }
 }
