@@ -1023,37 +1023,37 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
         /// присваеваем свойства управляющего класса составу слоев стен и перекрытий
         /// назначенных в текущей подсистеме
         /// </summary>
-        /// <param name="TreeInfo"></param>
-        public void SetTo(TreeNodesInfoVM TreeInfo)
+        /// <param name="treeInfo"></param>
+        public void SetTo(TreeNodesInfoVM treeInfo)
         {
             // Passes the node objects themselves, so a later change to a node through either
             // instance shows in both.
-            if (TreeInfo != null)
+            if (treeInfo != null)
             {
 
-                TreeInfo.Ct = Ct;
-                TreeInfo.Ft = Ft;
+                treeInfo.Ct = Ct;
+                treeInfo.Ft = Ft;
 
-                TreeInfo.CommonSettings = CommonSettings;
-                TreeInfo.WallFraming = WallFraming;
-                TreeInfo.WindowFraming = WindowFraming;
-                TreeInfo.DoorFraming = DoorFraming;
-                TreeInfo.OpeningFraming = OpeningFraming;
-                TreeInfo.LConnection = LConnection;
-                TreeInfo.TConnection = TConnection;
-                TreeInfo.FConnection = FConnection;
-                TreeInfo.VConnection = VConnection;
-                TreeInfo.Ridge = Ridge;
-                TreeInfo.Nogging = Nogging;
-                TreeInfo.Nogging2 = Nogging2;
-                TreeInfo.VerticalNogging = VerticalNogging;
-                TreeInfo.Brace = Brace;
-                TreeInfo.CutOpenings = CutOpenings;
-                TreeInfo.HorAdditionalElements = HorAdditionalElements;
-                TreeInfo.VerAdditionalElements = VerAdditionalElements;
-                TreeInfo.VertHolesElements = VertHolesElements;
-                TreeInfo.DetailsOnHorElements = DetailsOnHorElements;
-                TreeInfo.DetailsOnStud = DetailsOnStud;
+                treeInfo.CommonSettings = CommonSettings;
+                treeInfo.WallFraming = WallFraming;
+                treeInfo.WindowFraming = WindowFraming;
+                treeInfo.DoorFraming = DoorFraming;
+                treeInfo.OpeningFraming = OpeningFraming;
+                treeInfo.LConnection = LConnection;
+                treeInfo.TConnection = TConnection;
+                treeInfo.FConnection = FConnection;
+                treeInfo.VConnection = VConnection;
+                treeInfo.Ridge = Ridge;
+                treeInfo.Nogging = Nogging;
+                treeInfo.Nogging2 = Nogging2;
+                treeInfo.VerticalNogging = VerticalNogging;
+                treeInfo.Brace = Brace;
+                treeInfo.CutOpenings = CutOpenings;
+                treeInfo.HorAdditionalElements = HorAdditionalElements;
+                treeInfo.VerAdditionalElements = VerAdditionalElements;
+                treeInfo.VertHolesElements = VertHolesElements;
+                treeInfo.DetailsOnHorElements = DetailsOnHorElements;
+                treeInfo.DetailsOnStud = DetailsOnStud;
 
             }
         }
@@ -1062,13 +1062,13 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
         /// Copies the caption, icon and visibility into the live tree tabs by tag. A tag that is
         /// absent gives null from FirstOrDefault and is skipped.
         /// </summary>
-        internal void SetTo(ObservableCollectionEx<NameIRuleParameterProviderExtended> TreeTabs)
+        internal void SetTo(ObservableCollectionEx<NameIRuleParameterProviderExtended> treeTabs)
         {
             // Each tab is wrapped on its own so one failing tab does not stop the rest from being
             // updated.
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "CommonSettings"), CommonSettings);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "CommonSettings"), CommonSettings);
             }
             catch
             {
@@ -1077,7 +1077,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "WallFraming"), WallFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "WallFraming"), WallFraming);
             }
             catch
             {
@@ -1086,7 +1086,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "WindowFraming"), WindowFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "WindowFraming"), WindowFraming);
             }
             catch
             {
@@ -1095,7 +1095,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DoorFraming"), DoorFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DoorFraming"), DoorFraming);
             }
             catch
             {
@@ -1104,7 +1104,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "OpeningFraming"), OpeningFraming);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "OpeningFraming"), OpeningFraming);
             }
             catch
             {
@@ -1113,7 +1113,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "LConnection"), LConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "LConnection"), LConnection);
             }
             catch
             {
@@ -1122,7 +1122,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "TConnection"), TConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "TConnection"), TConnection);
             }
             catch
             {
@@ -1131,7 +1131,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "FConnection"), FConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "FConnection"), FConnection);
             }
             catch
             {
@@ -1140,7 +1140,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VConnection"), VConnection);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VConnection"), VConnection);
             }
             catch
             {
@@ -1149,7 +1149,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Ridge"), Ridge);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Ridge"), Ridge);
             }
             catch
             {
@@ -1158,7 +1158,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Nogging"), Nogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Nogging"), Nogging);
             }
             catch
             {
@@ -1167,7 +1167,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Nogging2"), Nogging2);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Nogging2"), Nogging2);
             }
             catch
             {
@@ -1176,7 +1176,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerticalNogging"), VerticalNogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerticalNogging"), VerticalNogging);
             }
             catch
             {
@@ -1187,7 +1187,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
             {
                 // The "Bridging" and "Bridging2" tabs take their text and icon from the Nogging
                 // and Nogging2 nodes, the same as the "Nogging" and "Nogging2" tabs.
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Bridging"), Nogging);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Bridging"), Nogging);
             }
             catch
             {
@@ -1196,7 +1196,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Bridging2"), Nogging2);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Bridging2"), Nogging2);
             }
             catch
             {
@@ -1205,7 +1205,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "CutOpenings"), CutOpenings);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "CutOpenings"), CutOpenings);
             }
             catch
             {
@@ -1214,7 +1214,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "Brace"), Brace);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "Brace"), Brace);
             }
             catch
             {
@@ -1223,7 +1223,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "HorAdditionalElements"), HorAdditionalElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "HorAdditionalElements"), HorAdditionalElements);
             }
             catch
             {
@@ -1232,7 +1232,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerAdditionalElements"), VerAdditionalElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerAdditionalElements"), VerAdditionalElements);
             }
             catch
             {
@@ -1242,7 +1242,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
             try
             {
                 // The live tab tag is "VerHoleElements", while the node here is VertHolesElements.
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "VerHoleElements"), VertHolesElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "VerHoleElements"), VertHolesElements);
             }
             catch
             {
@@ -1251,7 +1251,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DetailsOnHorElements"), DetailsOnHorElements);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DetailsOnHorElements"), DetailsOnHorElements);
             }
             catch
             {
@@ -1260,7 +1260,7 @@ namespace VelnoRex.Revit.FramingExtensions4D.Forms
 
             try
             {
-                SetTo(TreeTabs.FirstOrDefault(x => x.TAG == "DetailsOnStud"), DetailsOnStud);
+                SetTo(treeTabs.FirstOrDefault(x => x.TAG == "DetailsOnStud"), DetailsOnStud);
             }
             catch
             {
