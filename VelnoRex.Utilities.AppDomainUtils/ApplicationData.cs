@@ -150,12 +150,12 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
 
             var pathToAdd = Path.Combine(productF29, subproductF29);
-            var pathToAdd2 = Path.Combine(pathToAdd, FileName);
+            var relativeFilePath = Path.Combine(pathToAdd, FileName);
 
             // Add if Path Not Found
 
-            var fileName = Path.GetFileName(pathToAdd2);
-            pathToAdd = Path.GetDirectoryName(pathToAdd2);
+            var fileName = Path.GetFileName(relativeFilePath);
+            pathToAdd = Path.GetDirectoryName(relativeFilePath);
 
             var path = Path.Combine(applicationDataPath, pathToAdd);
 
@@ -165,13 +165,13 @@ namespace VelnoRex.Utilities.AppDomainUtils
                 // relative path exists before the file path is returned.
                 var paths = pathToAdd.Split('\\');
 
-                var pp = applicationDataPath;
-                foreach (var s1 in paths)
+                var currentPath = applicationDataPath;
+                foreach (var part in paths)
                 {
-                    pp = Path.Combine(pp, s1);
-                    if (!Directory.Exists(pp))
+                    currentPath = Path.Combine(currentPath, part);
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
@@ -253,14 +253,14 @@ namespace VelnoRex.Utilities.AppDomainUtils
                 // in turn under the local root.
                 var paths = Folder.Split('\\');
 
-                var pp = userLocalPath;
+                var currentPath = userLocalPath;
                 for (var index = 0; index < paths.Length; index++)
                 {
-                    var s1 = paths[index];
-                    pp = pp + @"\" + s1;
-                    if (!Directory.Exists(pp))
+                    var part = paths[index];
+                    currentPath = currentPath + @"\" + part;
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
@@ -293,15 +293,15 @@ namespace VelnoRex.Utilities.AppDomainUtils
                 // missing.
                 var paths = FileName.Split('\\');
 
-                var pp = Folder;
-                Directory.CreateDirectory(pp);
+                var currentPath = Folder;
+                Directory.CreateDirectory(currentPath);
                 for (var index = 0; index < paths.Length - 1; index++)
                 {
-                    var p1 = paths[index];
-                    pp = pp + @"\" + p1;
-                    if (!Directory.Exists(pp))
+                    var part = paths[index];
+                    currentPath = currentPath + @"\" + part;
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
@@ -376,14 +376,14 @@ namespace VelnoRex.Utilities.AppDomainUtils
             {
                 var paths = FolderName.Split('\\');
 
-                var pp = Folder;
+                var currentPath = Folder;
                 for (var index = 0; index < paths.Length; index++)
                 {
-                    var p1 = paths[index];
-                    pp = pp + @"\" + p1;
-                    if (!Directory.Exists(pp))
+                    var part = paths[index];
+                    currentPath = currentPath + @"\" + part;
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
@@ -410,13 +410,13 @@ namespace VelnoRex.Utilities.AppDomainUtils
             {
                 var paths = productF29.Split('\\');
 
-                var pp = applicationDataPath;
-                foreach (var s1 in paths)
+                var currentPath = applicationDataPath;
+                foreach (var part in paths)
                 {
-                    pp = pp + @"\" + s1;
-                    if (!Directory.Exists(pp))
+                    currentPath = currentPath + @"\" + part;
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
@@ -495,22 +495,22 @@ namespace VelnoRex.Utilities.AppDomainUtils
             {
                 var paths = path.Split('\\');
 
-                var pp = applicationDataPath;
-                foreach (var s1 in paths)
+                var currentPath = applicationDataPath;
+                foreach (var part in paths)
                 {
-                    pp = pp + @"\" + s1;
-                    if (!Directory.Exists(pp))
+                    currentPath = currentPath + @"\" + part;
+                    if (!Directory.Exists(currentPath))
                     {
-                        Directory.CreateDirectory(pp);
+                        Directory.CreateDirectory(currentPath);
                     }
                 }
             }
 
 
             // Delete is used so that the new content replaces any previous file.
-            var pathis = GetFullPath(pathToAdd, sFileName, FileExistsAction.Delete);
+            var fileFullName = GetFullPath(pathToAdd, sFileName, FileExistsAction.Delete);
 
-            Serializer.SerializeXml(oSerializationObject, pathis);
+            Serializer.SerializeXml(oSerializationObject, fileFullName);
         }
 
         public static void DeleteFile(string sFileName)
@@ -540,13 +540,13 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             var path = Path.Combine(productFolder, subProductFolder);
 
-            var pathSample = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
+            var folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
             // None is used so that reading never alters or renames an existing file.
-            var pathis = GetFullPath(pathSample, sFileName, FileExistsAction.None);
+            var fileFullName = GetFullPath(folderPath, sFileName, FileExistsAction.None);
 
-            if (File.Exists(pathis))
+            if (File.Exists(fileFullName))
             {
-                return Serializer.DeserializeXml(oSerializationClass, pathis, false, false);
+                return Serializer.DeserializeXml(oSerializationClass, fileFullName, false, false);
             }
             else
             {
@@ -558,8 +558,8 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             var path = Path.Combine(productFolder, subProductFolder);
 
-            var pathSample = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
-            return GetFullPath(pathSample, sFileName, FileExistsAction.None);
+            var folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
+            return GetFullPath(folderPath, sFileName, FileExistsAction.None);
 
         }
 
@@ -856,8 +856,8 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             var path = Path.Combine(productFolder, subProductFolder);
 
-            var pathSample = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
-            return pathSample;
+            var folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
+            return folderPath;
         }
 
 
