@@ -856,8 +856,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             var path = Path.Combine(productFolder, subProductFolder);
 
-            var folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
-            return folderPath;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), path);
         }
 
 

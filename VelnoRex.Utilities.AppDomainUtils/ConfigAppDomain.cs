@@ -323,8 +323,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetPanelNameBySmartDock()
         {
-            var panelName = GetValue(SmartDockVendorPanelNameDomainKey, "TOOLS 4 BIM");
-            return panelName;
+            return GetValue(SmartDockVendorPanelNameDomainKey, "TOOLS 4 BIM");
 
         }
 
