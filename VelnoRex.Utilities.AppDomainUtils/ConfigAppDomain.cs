@@ -20,7 +20,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
         /// </summary>
         public static string GetComponentLibaryPathToMetricOrImperial()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.LibraryPathFull", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.LibraryPathFull", "");
         }
 
         public static void SetComponentLibaryPath(string path)
@@ -36,7 +36,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetComponentLibaryPath()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.LibraryPath", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.LibraryPath", "");
         }
 
         public static void SetComponentLibaryPathDomain(string path)
@@ -54,7 +54,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("VelnoRex.Domain.LibraryPath", "").ToString();
+                return GetValue("VelnoRex.Domain.LibraryPath", "");
             }
             catch
             {
@@ -67,7 +67,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
         {
             try
             {
-                return GetValue("Ac.Domain.DataFolderPath", "").ToString();
+                return GetValue("Ac.Domain.DataFolderPath", "");
             }
             catch
             {
@@ -191,7 +191,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetComponentDisplayName()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.ComponentDisplayName", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.ComponentDisplayName", "");
         }
 
         public static void SetActiveFunction(string value)
@@ -201,13 +201,13 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetActiveFunction()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.ActiveFunction", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.ActiveFunction", "");
         }
 
         public static string GetComponentName()
         {
             // When no name has been set, this falls back to "tools4revit".
-            return GetValue("PelreLiaRevitBidExtentionsF29.ComponentName", "tools4revit").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.ComponentName", "tools4revit");
         }
 
         public static void SetDisplayVersion(string displayVersion)
@@ -217,7 +217,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetDisplayVersion()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.DisplayVersion", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.DisplayVersion", "");
         }
 
         public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -227,7 +227,7 @@ namespace VelnoRex.Utilities.AppDomainUtils
 
         public static string GetComponentProgramDataForlder()
         {
-            return GetValue("PelreLiaRevitBidExtentionsF29.ProgramDataForlder", "").ToString();
+            return GetValue("PelreLiaRevitBidExtentionsF29.ProgramDataForlder", "");
         }
 
         public static void ShowHelp()
