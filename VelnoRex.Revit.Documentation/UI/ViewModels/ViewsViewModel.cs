@@ -113,16 +113,14 @@ namespace VelnoRex.Revit.Documentation.UI.ViewModels;
                     Localization.GetString("UpdateMultiElementViews"),
                     Localization.GetString("UpdateMultiElementViewsTooltip"))
             );
-            var headerSubMenuItems = Localization.GetString("DeleteSingleElementViews");
-            var tooltip = Localization.GetString("DeleteSingleElementViewsTooltip");
             yield return new TaskAction(action: DeleteSingleElementViews,
                 headerSubMenuItem: Localization.GetString("DeleteSingleElementViews"),
                 imageLocationSource: @"pack://application:,,,/VelnoRex.Revit.Documentation;component/Resources/Icons/1Views/6._Delete_Single-Element_Views16.png",
                 imageLocationSize: "16",
                 name: "0",
                 customTooltip: new CustomTooltip(
-                    headerSubMenuItems,
-                    tooltip)
+                    Localization.GetString("DeleteSingleElementViews"),
+                    Localization.GetString("DeleteSingleElementViewsTooltip"))
             );
         }
 
